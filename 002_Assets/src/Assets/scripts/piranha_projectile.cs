@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class piranha_projectile : MonoBehaviour
+{
+    void Start()
+    {
+    }
+
+    void Update()
+    {
+    }
+}

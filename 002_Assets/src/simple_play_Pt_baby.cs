@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class simple_play_Pt_baby : MonoBehaviour {
+    void Start()
+    {
+    }
+
+    void Update()
+    {
+    }
+
+}
