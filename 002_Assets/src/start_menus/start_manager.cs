@@ -64,6 +64,10 @@ public class start_manager : MonoBehaviour {
 		if (PlayerPrefs.GetInt("Purchased") == 1) { PURCHASED = 0; }
 
 		if (PURCHASED == 3) { 
+			GoogleMobileAd.OnInterstitialLoaded += OnInterstisialsLoaded;
+			GoogleMobileAd.OnInterstitialOpened += OnInterstisialsOpen;
+			GoogleMobileAd.OnInterstitialClosed += OnInterstisialsClosed;
+			GoogleMobileAd.LoadInterstitialAd(); GoogleMobileAd.ShowInterstitialAd();
 		}
 
 		dino_comprado.gameObject.SetActive(false); check_progress.gameObject.SetActive(false);

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class instersticial_ads : MonoBehaviour {
+
+	public static bool instersticial_loaded;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Game_Manager : MonoBehaviour {
+
+	public static int Input_Type;
+}
