@@ -87,7 +87,7 @@ public class start_manager : MonoBehaviour {
 			PlayerPrefs.SetInt("CurrentPlayer", 1);
 			if (LANG_start < 2) { LANGUAGE = LANG_start; }
 			else{ LANGUAGE = 0;}
-			PlayerPrefs.SetInt("Language", LANGUAGE);
+			PlayerPrefs.SetInt("LANGUAGE", LANGUAGE);
 		}
 
 

@@ -53,6 +53,7 @@ public class Launch_level : MonoBehaviour {
         if (launch_counter == 150)
         {
             launch_counter = 0;
+            SceneManager.LoadScene("1_JUNGLE");
         }
     }
 }

@@ -198,13 +198,13 @@ public class main_menu_GAME_SETUP : MonoBehaviour
 
 
 		if (FINAL_GAME_MANAGER.Forzar_LANGUAGE == -1) {
-			LANGUAGE = PlayerPrefs.GetInt ("Language");
+			LANGUAGE = PlayerPrefs.GetInt ("LANGUAGE");
 		} else {
 			LANGUAGE = FINAL_GAME_MANAGER.Forzar_LANGUAGE;
 		}
 
 
-		LANGUAGE = PlayerPrefs.GetInt ("Language");
+		LANGUAGE = PlayerPrefs.GetInt ("LANGUAGE");
 
         //if there is no player, create player
         if (PlayerPrefs.GetString ("P1name").ToString() == string.Empty) {
