@@ -1,6 +1,8 @@
-// Stand-in for the GoogleMobileAd ad service (not its code). No ad is fetched or shown: a request
-// raises the service's events at once, as if the ad had been loaded, shown and closed.
+// Stand-in for the GoogleMobileAd ad service (not its code). No ad is fetched or shown: with a network
+// (Application.internetReachability) a request raises the service's events at once, as if the ad had
+// been loaded, shown and closed; without one nothing comes.
 using System;
+using UnityEngine;
 
 public static class GoogleMobileAd
 {
@@ -9,13 +11,22 @@ public static class GoogleMobileAd
     public static event Action OnInterstitialClosed;
     public static event Action OnRewardedVideoFinished;
 
-    public static void LoadInterstitialAd() => OnInterstitialLoaded?.Invoke();
+    static bool Online => Application.internetReachability != NetworkReachability.NotReachable;
+
+    public static void LoadInterstitialAd()
+    {
+        if (Online) OnInterstitialLoaded?.Invoke();
+    }
 
     public static void ShowInterstitialAd()
     {
+        if (!Online) return;
         OnInterstitialOpened?.Invoke();
         OnInterstitialClosed?.Invoke();
     }
 
-    public static void ShowRewardedVideo() => OnRewardedVideoFinished?.Invoke();
+    public static void ShowRewardedVideo()
+    {
+        if (Online) OnRewardedVideoFinished?.Invoke();
+    }
 }

@@ -3,6 +3,10 @@
 // throws during a frame fails the test.
 using System;
 using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using System.Threading.Tasks;
 using TouchControlsKit;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -24,6 +28,7 @@ public abstract class Host : IDisposable
 		Application.systemLanguage = SystemLanguage.English;
 		Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 		AudioListener.volume = 1f;
+		Environment.SetEnvironmentVariable("EAZYNET_CHECK_URL", null);
 		Application.logMessageReceived += Log;
 	}
 
@@ -41,6 +46,49 @@ public abstract class Host : IDisposable
 	protected void Run(float seconds, float dt = 0.02f)
 	{
 		Engine.Run(seconds, dt);
+		Assert.True(exceptions.Count == 0, string.Join("\n", exceptions));
+	}
+
+	static string checkUrl;
+
+	/// <summary>The connection check reaches a listener on this machine that answers 204.</summary>
+	protected static void Online()
+	{
+		if (checkUrl == null)
+		{
+			var probe = new TcpListener(IPAddress.Loopback, 0);
+			probe.Start();
+			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+			probe.Stop();
+			var http = new HttpListener();
+			http.Prefixes.Add($"http://127.0.0.1:{port}/");
+			http.Start();
+			Task.Run(async () =>
+			{
+				while (true)
+				{
+					HttpListenerContext call = await http.GetContextAsync();
+					call.Response.StatusCode = 204;
+					call.Response.Close();
+				}
+			});
+			checkUrl = $"http://127.0.0.1:{port}/generate_204";
+		}
+		Environment.SetEnvironmentVariable("EAZYNET_CHECK_URL", checkUrl);
+	}
+
+	/// <summary>No network: the connection check fails and the OS reports no reachability.</summary>
+	protected static void Offline()
+	{
+		Environment.SetEnvironmentVariable("EAZYNET_CHECK_URL", null);
+		Application.internetReachability = NetworkReachability.NotReachable;
+	}
+
+	/// <summary>Runs frames (giving the network time) until `done` holds, at most `seconds`.</summary>
+	protected void RunUntil(Func<bool> done, float seconds = 10f)
+	{
+		for (float t = 0; t < seconds && !done(); t += 0.02f) { Engine.Frame(0.02f); Thread.Sleep(2); }
+		Assert.True(done(), "waited in vain");
 		Assert.True(exceptions.Count == 0, string.Join("\n", exceptions));
 	}
 

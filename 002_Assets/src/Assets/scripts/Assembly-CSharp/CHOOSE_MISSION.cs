@@ -632,6 +632,7 @@ public class CHOOSE_MISSION : MonoBehaviour
 			scope_icon[i].SetActive(false);
 		}
 		current_weapon = PlayerPrefs.GetInt("current_weapon");
+		if (current_weapon == 0) { current_weapon = 1; }
 		weapon_icons[current_weapon - 1].SetActive(true);
 		if (PlayerPrefs.GetInt("SNIPER_0" + current_weapon) == 1)
 		{

@@ -33,6 +33,13 @@ public class crate_creator : MonoBehaviour
 		rewarded_right.interactable = false;
 	}
 
+	private void exit_score_now()
+	{
+		CRATE_slot1.SetActive(false);
+		CRATE_slot2.SetActive(false);
+		OnEnable();
+	}
+
 	private void Start()
 	{
 		offline_text_left.SetActive(false);
