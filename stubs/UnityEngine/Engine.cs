@@ -50,7 +50,7 @@ namespace UnityEngine
         /// <summary>Starts afresh: no objects, no pending work, time at zero, time scale 1.</summary>
         public static void Reset()
         {
-            foreach (GameObject g in objects) g.destroyed = true;
+            foreach (GameObject g in objects.Where(g => !g.destroyed && g.transform.parent == null).ToList()) DestroyNow(g);
             objects.Clear(); invokes.Clear(); coroutines.Clear(); destroys.Clear();
             sceneUnloadPending = false;
             SceneManagement.SceneManager.active = default;

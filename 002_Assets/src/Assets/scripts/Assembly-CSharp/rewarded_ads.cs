@@ -10,6 +10,10 @@ public class rewarded_ads : MonoBehaviour {
 		GoogleMobileAd.OnRewardedVideoFinished += OnRewardedVideoFinished;
 	}
 
+	void OnDisable () {
+		unsuscribe();
+	}
+
 	void OnRewardedVideoFinished () {
 		crates_home[PlayerPrefs.GetInt("rewarded_played")].SendMessage("ViewRewardedNow");
 	}
