@@ -673,6 +673,7 @@ public class stage_manager : MonoBehaviour {
 			else
 			{
 				Debug.Log("Stage Manager  launch_card.TYPE_of_GAME==1      LEVEL <4 ELSE");
+				wave_up = false;
 				return;
 			}
 
