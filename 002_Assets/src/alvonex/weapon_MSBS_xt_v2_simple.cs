@@ -125,7 +125,7 @@ public class weapon_MSBS_simple : MonoBehaviour
 		else
 		{
 			this.m1.SetBool("msbs_single", false);
-			this.m1.SetBool("autofire", true);
+			this.m1.SetBool("autofire", false);
 		}
 	}
 
