@@ -7,22 +7,31 @@ static class Scenes
 {
 	/// <summary>A dinosaur whose root at `at` carries an Animator and the scripts T and U; its BODY and
 	/// HEAD colliders (tagged Target) sit at the root and 2 m above it.</summary>
-	internal static GameObject Dino<T>(Vector3 at, Action<T> setup = null, string name = "dino", string body = "BODY", string head = "HEAD", string tag = "Target") where T : Component
+	internal static GameObject Dino<T>(Vector3 at, Action<T> setup = null, string name = "dino", string body = "BODY", string head = "HEAD", string tag = "Target") where T : Component =>
+		Dino(at, new[] { typeof(T) }, root => setup?.Invoke(root.GetComponent<T>()), name, body, head, tag);
+
+	/// <summary>The same with any scripts; each script's Animator fields point at the root's Animator.</summary>
+	internal static GameObject Dino(Vector3 at, Type[] scripts, Action<GameObject> setup = null, string name = "dino", string body = "BODY", string head = "HEAD", string tag = "Target")
 	{
 		GameObject root = null;
 		Engine.BuildScene(() =>
 		{
 			root = new GameObject(name);
 			root.transform.position = at;
-			root.AddComponent<Animator>();
+			Animator animator = root.AddComponent<Animator>();
 			root.AddComponent<AudioSource>();
 			Box(body, root.transform, Vector3.zero, tag);
 			Box(head, root.transform, new Vector3(0, 2, 0), tag);
 			foreach (string child in new[] { "target_BODY", "target_HEAD", "shadow_5vertex", "TARGET_REX_stego_BELLY" })
 				new GameObject(child).transform.parent = root.transform;
-			T script = root.AddComponent<T>();
-			Engine.Wire(script, 3);
-			setup?.Invoke(script);
+			foreach (Type t in scripts)
+			{
+				Component script = root.AddComponent(t);
+				foreach (var field in t.GetFields())
+					if (field.FieldType == typeof(Animator)) field.SetValue(script, animator);
+				Engine.Wire(script, 3);
+			}
+			setup?.Invoke(root);
 		});
 		return root;
 	}
