@@ -1,5 +1,6 @@
 using System;
 using Object = UnityEngine.Object;
+using Random = UnityEngine.Random;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -345,5 +346,200 @@ public class DoubleKillTests : Host
 		Assert.Equal(1, stage_manager.DOUBLEKILL_wave_n);
 		Run(1.1f);
 		Assert.True(text == null);
+	}
+}
+
+public class ReticleTests : Host
+{
+	public ReticleTests() { blood_corner_on.player_been_hit = false; stage_manager.lives_n = 5; REX_Fighting_Manager.rexdie = false; }
+
+	// A reticle on a dinosaur at `at`, the player's camera (lookat) at the origin.
+	static target_look_at Reticle(Vector3 at)
+	{
+		GameObject raptor = Scenes.Dino(at, new[] { typeof(events_raptor) });
+		return Build<target_look_at>(t =>
+		{
+			t.gameObject.AddComponent<SpriteRenderer>();
+			t.gameObject.AddComponent<AudioSource>();
+			t.target = raptor.transform;
+			t.kill_by_contact_base_anim = raptor.GetComponent<Animator>();
+			t.kill_by_contact_base_anim.gameObject.AddComponent<Collider>();
+			t.kill_by_contact_anim = raptor.GetComponent<Animator>();
+			t.blood.SetActive(false);
+			t.blood_corners.SetActive(false);
+		});
+	}
+
+	[Fact]
+	public void Within_shooting_distance_the_reticle_appears_between_the_dinosaur_and_the_player()
+	{
+		PlayerPrefs.SetInt("targets", 1);
+		target_look_at reticle = Reticle(new Vector3(0, 0, 30));
+		Run(0.2f);
+		Assert.Equal(new Vector3(0, 0, 20), reticle.transform.position);
+		Assert.True(reticle.GetComponent<SpriteRenderer>().color.a > 0f);
+		Assert.True(reticle.GetComponent<AudioSource>().isPlaying);
+		Assert.False(reticle.target.GetComponent<Collider>().enabled);
+		Assert.False(reticle.kill_by_contact_anim.GetBool("die"));
+		Run(2f);
+		Assert.True(reticle.GetComponent<SpriteRenderer>().color.a <= 0f);
+	}
+
+	[Fact]
+	public void At_contact_distance_the_dinosaur_dies_on_the_player_who_is_hurt()
+	{
+		target_look_at reticle = Reticle(new Vector3(0, 0, 4));
+		Run(0.1f);
+		Assert.True(reticle.kill_by_contact_anim.GetBool("die"));
+		Assert.Equal(0f, reticle.kill_by_contact_base_anim.speed);
+		Assert.True(reticle.blood_corners.activeSelf);
+		Assert.True(blood_corner_on.player_been_hit);
+		Assert.Single(reticle.lookat.transform.Cast<Transform>());
+		Run(0.5f);
+		Assert.Empty(reticle.lookat.transform.Cast<Transform>());
+	}
+
+	[Fact]
+	public void The_REX_and_the_ptera_daddy_hit_the_stage_manager_and_a_near_dinosaur_hurts_once()
+	{
+		stage_manager stage = Build<stage_manager>(s => s.duracion_intros = new System.Collections.Generic.List<float> { 10f, 10f }, count: 3);
+		target_NEAR_REX rex = Build<target_NEAR_REX>(r => { r.transform.position = new Vector3(0, 0, 3); r.stagemanager = stage.gameObject; r.blood.SetActive(false); });
+		Run(0.5f);
+		Assert.True(rex.blood.activeSelf);
+		Assert.InRange(stage.Player_Health_Bar.transform.localScale.x, 0.78f, 0.81f);
+		Assert.Equal(2.2f, rex.cam_animator.GetFloat("freq"));
+		Run(2f);
+		Assert.InRange(stage.Player_Health_Bar.transform.localScale.x, 0.58f, 0.61f);
+		REX_Fighting_Manager.rexdie = true;
+		Run(2.5f);
+		Assert.InRange(stage.Player_Health_Bar.transform.localScale.x, 0.58f, 0.61f);
+
+		GameObject ptera = Scenes.Dino(new Vector3(0, 0, 3), new[] { typeof(events_PT_baby_LOW) });
+		Build<target_look_at_ptera_daddy>(t =>
+		{
+			t.gameObject.AddComponent<SpriteRenderer>();
+			t.gameObject.AddComponent<AudioSource>();
+			t.target = ptera.transform;
+			t.kill_by_contact_base_anim = t.kill_by_contact_anim = ptera.GetComponent<Animator>();
+			t.stagemanager = stage.gameObject;
+		});
+		Run(1f);
+		Assert.True(ptera.GetComponent<Animator>().GetBool("die"));
+		Assert.InRange(stage.Player_Health_Bar.transform.localScale.x, 0.2f, 0.26f);
+
+		Target_Near near = Build<Target_Near>(n => { n.transform.position = new Vector3(0, 0, 2); n.blood.SetActive(false); });
+		Run(0.1f);
+		Assert.True(near.blood.activeSelf && blood_corner_on.player_been_hit);
+		Assert.True(near == null);
+	}
+
+	[Fact]
+	public void The_REX_reticle_follows_its_target_while_enabled_and_the_billboards_face_the_player()
+	{
+		Target_REX rex = Build<Target_REX>(r => { r.target.position = new Vector3(0, 0, 30); r.target.gameObject.SetActive(false); });
+		billboard_late_update board = Build<billboard_late_update>(b => { b.transform.position = new Vector3(0, 0, 5); b.minitarget_look.transform.position = new Vector3(5, 0, 5); });
+		target_lookat_FIXED tail = Build<target_lookat_FIXED>(t => { t.gameObject.AddComponent<SpriteRenderer>(); t.gameObject.AddComponent<AudioSource>(); t.target.position = new Vector3(0, 0, 15); t.stego_sfx = new AudioClip(); });
+		Run(1f);
+		Assert.True(rex.target.gameObject.activeSelf);
+		Assert.Equal(new Vector3(0, 0, 20), rex.transform.position);
+		Assert.Equal(1f, rex.target_rota.color.a);
+		Assert.InRange(board.transform.forward.x, 0.99f, 1.01f);
+		Assert.Equal(new Vector3(0, 0, 5), tail.transform.position);
+		tail.SendMessage("Play_tail_target");
+		Assert.True(tail.GetComponent<AudioSource>().isPlaying);
+		rex.enabled = false;
+		Assert.False(rex.target.gameObject.activeSelf);
+	}
+}
+
+public class DinoSoundTests : Host
+{
+	[Fact]
+	public void Animation_events_set_their_clips_and_the_bridge_and_jeep_bools()
+	{
+		bridge_audio bridge = Build<bridge_audio>(b => b.bridge_sfx = Enumerable.Range(0, 6).Select(_ => new AudioClip()).ToArray());
+		simple_play_jeep jeep = Build<simple_play_jeep>(j => j.jeep_sfx = new[] { new AudioClip(), new AudioClip() });
+		simple_play_TREX trex = Build<simple_play_TREX>(t => { t.gameObject.AddComponent<AudioSource>(); });
+		Run(0.1f);
+		bridge.SendMessage("Play_kruje3");
+		bridge.SendMessage("Play_pisalante");
+		Assert.True(bridge.bridge.GetBool("pisa_alante") && !bridge.bridge.GetBool("kruje3"));
+		Assert.Same(bridge.bridge_sfx[1], bridge.bridge_audiosource.clip);
+		Assert.True(bridge.bridge_audiosource.isPlaying);
+		jeep.SendMessage("Play_compsog_steps");
+		Assert.True(jeep.jeep_reaction.GetBool("jeep_compsog") && !jeep.jeep_reaction.GetBool("jeep_reaccion"));
+		Assert.Same(jeep.jeep_sfx[1], jeep.jeep_hit.clip);
+		jeep.SendMessage("Stop_jeep");
+		Assert.False(jeep.jeep_reaction.GetBool("jeep_compsog"));
+	}
+
+	[Fact]
+	public void The_REX_eats_with_particle_clones_that_live_their_time()
+	{
+		simple_Rex_EAT eat = Build<simple_Rex_EAT>(e => { e.Parti_corpse.SetActive(false); e.Parti_tongue.SetActive(false); });
+		Run(0.1f);
+		eat.SendMessage("Play_parti_corpse");
+		eat.SendMessage("Play_parti_tongue");
+		Transform corpse = Object.FindObjectsOfType(typeof(Transform)).Cast<Transform>().Single(t => t.name == "Parti_corpse(Clone)");
+		Assert.Equal(new Vector3(10, 10, 10), corpse.localScale);
+		Assert.Single(eat.Tongue_parent.transform.Cast<Transform>());
+		Run(2.1f);
+		Assert.True(corpse == null);
+		Assert.Single(eat.Tongue_parent.transform.Cast<Transform>());
+		Run(1f);
+		Assert.Empty(eat.Tongue_parent.transform.Cast<Transform>());
+	}
+}
+
+public class ShadowTests : Host
+{
+	[Theory]
+	[InlineData(typeof(shadow_conform), 0.01f)]
+	[InlineData(typeof(shadow_conform_far), 0.04f)]
+	[InlineData(typeof(shadow_conform_ultrafar), 0.08f)]
+	[InlineData(typeof(shadow_medio_far), 0.02f)]
+	public void Each_shadow_vertex_lands_on_the_ground_below_it(Type script, float offset)
+	{
+		Mesh mesh = new Mesh { vertices = new[] { new Vector3(-1, 0, 0), new Vector3(1, 0, 0) } };
+		Engine.BuildScene(() =>
+		{
+			Scenes.Box("ground_left", null, new Vector3(-1, -1, 0)).transform.localScale = new Vector3(1, 2, 1);
+			Scenes.Box("ground_right", null, new Vector3(1, -3, 0)).transform.localScale = new Vector3(1, 2, 1);
+			var shadow = new GameObject("shadow_5vertex");
+			shadow.transform.position = new Vector3(0, 3, 0);
+			shadow.AddComponent<MeshFilter>().mesh = mesh;
+			shadow.AddComponent(script);
+		});
+		Run(0.05f);
+		Assert.Equal(-3f + offset, mesh.vertices[0].y, 3);
+		Assert.Equal(-5f + offset, mesh.vertices[1].y, 3);
+	}
+}
+
+public class ProjectileTests : Host
+{
+	[Fact]
+	public void The_piranhas_projectile_waits_a_second_then_flies_to_its_target()
+	{
+		piranha_parabolic throw_ = Build<piranha_parabolic>(p => p.Target.position = new Vector3(0, 0, 20));
+		Run(0.9f);
+		Assert.Equal(Vector3.zero, throw_.Projectile.position);
+		Run(1f);
+		Assert.True(throw_.Projectile.position.z > 1f);
+	}
+
+	[Fact]
+	public void The_stegosaurus_starts_in_place_or_on_its_root_path()
+	{
+		Random.InitState(1);
+		int inPlace = 0;
+		for (int i = 0; i < 20; i++)
+		{
+			inplacevsroot stego = Build<inplacevsroot>(s => { s.stego_INPLACE.SetActive(false); s.stego_ROOT.SetActive(false); });
+			Run(0.02f);
+			Assert.True(stego.stego_INPLACE.activeSelf ^ stego.stego_ROOT.activeSelf);
+			if (stego.stego_INPLACE.activeSelf) inPlace++;
+		}
+		Assert.InRange(inPlace, 1, 19);
 	}
 }
