@@ -25,7 +25,6 @@ namespace UnityEngine.UI
     public class Selectable : Behaviour
     {
         public bool interactable = true;
-        public Image image;
     }
 
     public class Button : Selectable

@@ -63,7 +63,6 @@ namespace UnityEngine
         readonly List<AudioClip> oneShots = new List<AudioClip>();
         public bool isPlaying => playing;
         public void Play() => playing = true;
-        public void Stop() => playing = false;
         public void PlayOneShot(AudioClip clip, float volumeScale) => oneShots.Add(clip);
     }
 
@@ -81,11 +80,7 @@ namespace UnityEngine
         }
         public struct Particle { }
         public float duration = 5f;
-        bool playing;
         public MainModule main => new MainModule { system = this };
-        public bool isPlaying => playing;
-        public void Play() => playing = true;
-        public void Stop() => playing = false;
     }
 
     public class Light : Behaviour { }
@@ -139,8 +134,6 @@ namespace UnityEngine
         public Vector3 point;
         public Vector3 normal;
         public Collider collider;
-        public float distance;
-        public Transform transform => collider?.transform;
     }
 
     public static class Physics
@@ -166,7 +159,7 @@ namespace UnityEngine
                 if (t > best) continue;
                 best = t;
                 Vector3 p = origin + d * t;
-                hitInfo = new RaycastHit { point = p, collider = c, distance = t, normal = FaceNormal(p - centre, half) };
+                hitInfo = new RaycastHit { point = p, collider = c, normal = FaceNormal(p - centre, half) };
             }
             return hitInfo.collider != null;
         }

@@ -25,7 +25,6 @@ namespace UnityEngine
         /// <summary>Runs one frame of deltaTime seconds (scaled by Time.timeScale).</summary>
         public static void Frame(float deltaTime)
         {
-            Time.unscaledDeltaTime = deltaTime;
             Time.deltaTime = deltaTime * Time.timeScale;
             Time.time += Time.deltaTime;
             FrameStarted?.Invoke();
@@ -146,7 +145,7 @@ namespace UnityEngine
 
         static void Step(Coroutine c)
         {
-            if (!c.routine.MoveNext()) { c.done = true; coroutines.Remove(c); return; }
+            if (!c.routine.MoveNext()) { coroutines.Remove(c); return; }
             c.resumeAt = c.routine.Current is WaitForSeconds w ? Time.time + w.seconds : Time.time;
         }
 
@@ -216,7 +215,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime { get; internal set; }
-        public static float unscaledDeltaTime { get; internal set; }
         public static float time { get; internal set; }
         public static float timeScale { get; set; } = 1f;
     }

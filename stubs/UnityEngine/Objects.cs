@@ -117,18 +117,6 @@ namespace UnityEngine
 
         public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
         public Component GetComponent(Type type) => components.FirstOrDefault(c => type.IsInstanceOfType(c) && !c.destroyed);
-        public T GetComponentInChildren<T>()
-        {
-            if (!activeInHierarchy) return default;
-            T own = GetComponent<T>();
-            if (own != null && !(own is Object o && o == null)) return own;
-            foreach (Transform child in transform)
-            {
-                T found = child.gameObject.GetComponentInChildren<T>();
-                if (found != null && !(found is Object f && f == null)) return found;
-            }
-            return default;
-        }
 
         public void SendMessage(string methodName) => Messages.Send(this, methodName, null, false);
         public void SendMessage(string methodName, object value) => Messages.Send(this, methodName, value, true);
@@ -162,7 +150,6 @@ namespace UnityEngine
         public string tag { get => owner.tag; set => owner.tag = value; }
 
         public T GetComponent<T>() => owner.GetComponent<T>();
-        public T GetComponentInChildren<T>() => owner.GetComponentInChildren<T>();
         public void SendMessage(string methodName) => owner.SendMessage(methodName);
         public void SendMessage(string methodName, object value) => owner.SendMessage(methodName, value);
     }
@@ -192,7 +179,6 @@ namespace UnityEngine
         internal MonoBehaviour owner;
         internal IEnumerator routine;
         internal float resumeAt;
-        internal bool done;
     }
 
     public class YieldInstruction { }

@@ -38,7 +38,7 @@ namespace UnityEngine
         public static int height { get; set; } = 1080;
     }
 
-    public enum KeyCode { None = 0, Space = 32, X = 120, Joystick1Button2 = 352 }
+    public enum KeyCode { None = 0, X = 120, Joystick1Button2 = 352 }
 
     public static class Input
     {
