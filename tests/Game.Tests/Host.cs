@@ -49,6 +49,15 @@ public abstract class Host : IDisposable
 		Assert.True(exceptions.Count == 0, string.Join("\n", exceptions));
 	}
 
+	/// <summary>A finger taps a touch button: held for `hold` seconds, then lifted.</summary>
+	protected void Tap(string button, float hold = 0.04f)
+	{
+		TCKInput.SetButton(button, true);
+		Run(hold);
+		TCKInput.SetButton(button, false);
+		Run(0.04f);
+	}
+
 	static string checkUrl;
 
 	/// <summary>The connection check reaches a listener on this machine that answers 204.</summary>

@@ -70,14 +70,6 @@ public class StageTests : Host
 		Assert.Equal(("13", "38"), (stage.movement_sens_text.text, stage.sniper_sens_text.text));
 	}
 
-	void Tap(string button)
-	{
-		TCKInput.SetButton(button, true);
-		Engine.Frame(0.02f);
-		TCKInput.SetButton(button, false);
-		Engine.Frame(0.02f);
-	}
-
 	[Fact]
 	public void The_pause_button_stops_time_the_sliders_are_kept_and_exit_goes_back_to_the_menu()
 	{
@@ -406,9 +398,7 @@ public class RailCameraTests : Host
 		Assert.True(player.sniper_scope[0].activeSelf && player.minitarget_sniper[0].activeSelf);
 		Assert.False(player.minitarget_missions.activeSelf);
 		Assert.True(exit_cardboard.sniper_on);
-		TCKInput.SetButton("sniperbut", true);
-		Engine.Frame(0.02f);
-		TCKInput.SetButton("sniperbut", false);
+		Tap("sniperbut");
 		Run(0.5f);
 		Assert.InRange(player.dummy_camera.fieldOfView, 65f, 72f);
 		Assert.False(player.sniper_scope[0].activeSelf);

@@ -19,14 +19,6 @@ public class WeaponTests : Host
 		return root.GetComponent<simple_RAPTOR_SG>();
 	}
 
-	void Pull(string button = "fireBtn", float hold = 0.04f)
-	{
-		TCKInput.SetButton(button, true);
-		Run(hold);
-		TCKInput.SetButton(button, false);
-		Run(0.04f);
-	}
-
 	[Fact]
 	public void The_shotgun_fires_on_a_press_and_its_shot_hurts_the_raptor()
 	{
@@ -59,7 +51,7 @@ public class WeaponTests : Host
 		Weapon_anim_SG gun = Scenes.Gun<Weapon_anim_SG>(g => g.hit_crosshair.transform.position = new Vector3(0, 2, 0));
 		simple_RAPTOR_SG raptor = Raptor(new Vector3(0, 0, 10));
 		Run(0.1f);
-		Pull();
+		Tap("fireBtn");
 		Run(0.5f);
 		Assert.Equal((1, 1), (stage_manager.HITS_wave_n, stage_manager.HEADSHOTS_wave_n));
 		Assert.InRange(raptor.health[0].transform.localScale.x, 0.5f, 0.6f);
@@ -71,10 +63,10 @@ public class WeaponTests : Host
 		PlayerPrefs.SetInt("W1U3", 3);
 		Weapon_anim_SG gun = Scenes.Gun<Weapon_anim_SG>();
 		Run(0.1f);
-		for (int i = 0; i < 50; i++) { Pull(); Run(0.8f); }
+		for (int i = 0; i < 50; i++) { Tap("fireBtn"); Run(0.8f); }
 		Assert.Equal("0", gun.bullets_total.text);
 		Assert.Equal(50, stage_manager.SHOTS_wave_n);
-		Pull();
+		Tap("fireBtn");
 		Assert.True(gun.empty_mag.gameObject.activeSelf);
 		Assert.Equal("EMPTY", gun.empty_mag.text);
 		Assert.Same(gun.dry_fire, gun.GetComponent<AudioSource>().clip);
@@ -94,11 +86,11 @@ public class WeaponTests : Host
 		Assert.Equal(1f, gun.m1.GetFloat("pump_speed"));
 		Assert.False(gun.bullets_msbs[10].activeSelf || gun.bullets_msbs[5].activeSelf);
 		Assert.True(gun.bullets_msbs[4].activeSelf);
-		for (int i = 0; i < 5; i++) { Pull(); Run(0.4f); }
+		for (int i = 0; i < 5; i++) { Tap("fireBtn"); Run(0.4f); }
 		Assert.Equal("145", gun.bullets_total.text);
 		Assert.Equal(5, stage_manager.SHOTS_wave_n);
 		Assert.False(gun.bullets_msbs[1].activeSelf);
-		Pull();
+		Tap("fireBtn");
 		Assert.True(gun.empty_mag.gameObject.activeSelf);
 		Assert.Same(gun.dry_fire, gun.GetComponent<AudioSource>().clip);
 		Assert.Equal("145", gun.bullets_total.text);
@@ -108,7 +100,7 @@ public class WeaponTests : Host
 		Assert.False(gun.empty_mag.gameObject.activeSelf);
 		Assert.True(gun.bullets_msbs[1].activeSelf && gun.bullets_msbs[4].activeSelf);
 		gun.m1.Play("idle_msbs");
-		Pull();
+		Tap("fireBtn");
 		Assert.Equal("144", gun.bullets_total.text);
 	}
 
@@ -119,7 +111,7 @@ public class WeaponTests : Host
 		Weapon_MSBS_as_SG2 gun = Scenes.Gun<Weapon_MSBS_as_SG2>(count: 11);
 		simple_RAPTOR_SG raptor = Raptor(new Vector3(0, 0, 10));
 		Run(0.4f);
-		Pull();
+		Tap("fireBtn");
 		Run(0.3f);
 		Assert.Equal(1, stage_manager.HITS_wave_n);
 		Assert.True(raptor.health[0].transform.localScale.x < 0.6f);
