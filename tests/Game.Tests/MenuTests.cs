@@ -6,7 +6,7 @@ using Xunit;
 
 public class MainMenuTests : Host
 {
-	static main_menu_GAME_SETUP MainMenu() => Build<main_menu_GAME_SETUP>(m =>
+	internal static main_menu_GAME_SETUP MainMenu() => Build<main_menu_GAME_SETUP>(m =>
 	{
 		m.continue_mision_img.AddComponent<Image>();
 		m.HISCORES.gameObject.AddComponent<Animator>();
@@ -205,14 +205,31 @@ public class LaunchTests : Host
 	}
 
 	[Fact]
-	public void A_campaign_not_started_always_opens_the_intro()
+	public void A_paid_players_new_campaign_opens_the_intro_once_then_the_island_and_the_stages()
 	{
-		main_menu_GAME_SETUP.PLAYER_ACTIVE = 1;
-		PlayerPrefs.SetInt("P1campaign_started", 0);
-		launch_card card = Card();
-		card.LAUNCH_ST8();
+		PlayerPrefs.SetInt("Purchased", 1);
+		launch_card card = Menu();
+		card.CONTINUE_CAMPAIGN();
 		Run(1.2f);
 		Assert.Equal("0_INTRO", Scene);
+		card = Menu();
+		card.CONTINUE_CAMPAIGN();
+		Run(1.2f);
+		Assert.Equal("MENU_ISLAND_VR", Scene);
+		card = Menu();
+		card.LAUNCH_ST1();
+		Run(1.2f);
+		Assert.Equal("1_JUNGLE", Scene);
+	}
+
+	// The main menu scene, loaded again: its setup script and the launch card beside it.
+	launch_card Menu()
+	{
+		Run(0.02f);
+		MainMenuTests.MainMenu();
+		launch_card card = Card();
+		Run(0.1f);
+		return card;
 	}
 
 	[Fact]

@@ -75,6 +75,7 @@ public class launch_card : MonoBehaviour {
                     // Abre la intro si es una partida nueva
                     if (PlayerPrefs.GetInt("P" + PlayerPrefs.GetInt("CurrentPlayer") + "intro_viewed") == 0)
                     {
+                        PlayerPrefs.SetInt("P" + PlayerPrefs.GetInt("CurrentPlayer") + "intro_viewed", 1);
                         SceneManager.LoadScene("0_INTRO");
                     }
                     else {
@@ -91,6 +92,8 @@ public class launch_card : MonoBehaviour {
 
                 if (launch_counter == 0)
                 {
+                    PlayerPrefs.SetInt("P" + main_menu_GAME_SETUP.PLAYER_ACTIVE.ToString() + "campaign_started", 1);
+                    PlayerPrefs.SetInt("P" + main_menu_GAME_SETUP.PLAYER_ACTIVE.ToString() + "intro_viewed", 1);
                     SceneManager.LoadScene("0_INTRO");
                 }
 
