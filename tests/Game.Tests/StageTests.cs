@@ -58,6 +58,16 @@ public class StageTests : Host
 	}
 
 	[Fact]
+	public void The_stage_starts_silent_and_its_sound_fades_in_without_a_pause()
+	{
+		Stage();
+		Run(0.1f);
+		Assert.InRange(AudioListener.volume, 0.01f, 0.5f);
+		Run(1.9f);
+		Assert.Equal(1f, AudioListener.volume);
+	}
+
+	[Fact]
 	public void The_second_weapon_is_the_only_one_left()
 	{
 		PlayerPrefs.SetInt("current_weapon", 2);

@@ -211,6 +211,7 @@ public class stage_manager : MonoBehaviour {
 
 
 		AudioListener.volume = 0;//silencia al iniciar, luego entra con el fade in
+		alistener_fade = true;alisten = 0;
 
 		god_mode = GODMODE_ON;
 
