@@ -101,18 +101,6 @@ public class DinoHitTests : Host
 	}
 
 	[Fact]
-	public void A_barrel_blast_makes_the_REX_take_the_blasts_damage()
-	{
-		PlayerPrefs.SetInt("W1U1", 3);
-		GameObject rex = Scenes.Dino(Vector3.zero, new[] { typeof(simple_play_REX), typeof(events_REX) }, name: "REX");
-		simple_play_REX r = rex.GetComponent<simple_play_REX>();
-		Run(0.1f);
-		rex_glow.REX_PLOSION = true;
-		Hit(rex, null);
-		Assert.InRange(r.health.transform.localScale.x, 0.97f, 0.99f);
-	}
-
-	[Fact]
 	public void The_spino_loses_health_by_the_weapons_upgrade_and_dies()
 	{
 		PlayerPrefs.SetInt("current_weapon", 2);

@@ -241,8 +241,9 @@ public class BarrelTests : Host
 	}
 
 	[Fact]
-	public void A_shot_barrel_explodes_killing_what_stands_near_and_warning_the_REX()
+	public void A_shot_barrel_explodes_killing_what_stands_near_and_hurting_the_REX_once()
 	{
+		PlayerPrefs.SetInt("W1U1", 3);
 		GameObject barrel = null;
 		Animator near1 = null, near2 = null, far = null;
 		simple_play_REX rex = null;
@@ -256,7 +257,7 @@ public class BarrelTests : Host
 			near2 = Enemy("Respawn", new Vector3(-4, 1, 12));
 			far = Enemy("Respawn", new Vector3(20, 0, 10));
 		});
-		GameObject rexRoot = Scenes.Dino<simple_play_REX>(new Vector3(0, 1, 13), r => r.gameObject.tag = "Enemy", name: "REX", body: "BODYREX", tag: "Special_target");
+		GameObject rexRoot = Scenes.Dino<simple_play_REX>(new Vector3(0, 1, 13), r => { r.gameObject.tag = "Enemy"; Engine.Wire(r.gameObject.AddComponent<rex_glow>()); }, name: "REX", body: "BODYREX", tag: "Special_target");
 		rex = rexRoot.GetComponent<simple_play_REX>();
 		rex.health_box.SetActive(false);
 		Weapon_anim_SG gun = Scenes.Gun<Weapon_anim_SG>();
@@ -270,10 +271,15 @@ public class BarrelTests : Host
 		Assert.Equal(0f, near1.speed);
 		Assert.False(far.GetBool("die_two"));
 		Assert.True(rex.health_box.activeSelf);
-		Assert.True(rex_glow.REX_PLOSION && simple_play_REX.rexplosion);
+		Assert.Equal(0.98f, rex.health.transform.localScale.x, 4);
+		Assert.False(rex_glow.REX_PLOSION || simple_play_REX.rexplosion);
 		Assert.Equal((2, 1), (stage_manager.HITS_wave_n, stage_manager.DOUBLEKILL_wave_n));
 		Assert.True(Weapon_anim_SG.doublekill_BARREL_SG);
 		Assert.Contains(Object.FindObjectsOfType(typeof(Transform)), t => t.name == "doublekill_text(Clone)");
+		TCKInput.SetButton("fireBtn", false);
+		Run(2f);
+		Tap("fireBtn");
+		Assert.Equal(0.98f - 4 / 24f, rex.health.transform.localScale.x, 4);
 	}
 
 	static Animator Enemy(string tag, Vector3 at)

@@ -1,7 +1,8 @@
 using UnityEngine;
 
 // The REX's hit glow: each REX or spino hit (REX_GLOW) lights its glow for a moment.
-// REX_PLOSION, a barrel blast near the REX, is simple_play_REX.rexplosion under the weapons' name.
+// REX_PLOSION, a barrel blast near the REX, is simple_play_REX.rexplosion under the weapons' name:
+// the blast reaches the REX once, as a hit does ("Continuar"), and the flag is cleared.
 public class rex_glow : MonoBehaviour {
 
 	public static bool REX_GLOW;
@@ -11,6 +12,10 @@ public class rex_glow : MonoBehaviour {
 	float glow_counter;
 
 	void Update () {
+		if (REX_PLOSION) {
+			transform.root.SendMessage("Continuar");
+			REX_PLOSION = false;
+		}
 		if (REX_GLOW) {
 			REX_GLOW = false;
 			glow.SetActive(true);
