@@ -745,7 +745,7 @@ public class SCORE : MonoBehaviour {
 		if (Mathf.CeilToInt (TIMER_score) == time_SPECIAL3 && SP3_go_ahead== false && SP3_stop_count==false) {
 			ticky_single_counter = 0;
 			SP3_stop_count = true;
-			SP3_go_ahead = true;
+			SP3_go_ahead = false;
 		}
 		if (Mathf.CeilToInt (TIMER_score) == time_STARS && STARS_go_ahead== false && STARS_stop_count==false) {
 			STARS_stop_count = true;

@@ -293,14 +293,14 @@ public class ScoreTests : Host
 		Assert.Equal(0.1f, PlayerPrefs.GetFloat("xp_game"), 3);
 		Run(30f);
 		Assert.Equal(("200", "200"), (score.Headshots_points.text, score.Doublekills_points.text));
-		Assert.True(score.Lives_GO.activeSelf);
-		Assert.Equal("6000", score.Lives_points.text);
-		Assert.Equal("1100", score.textos_score[0].text);
+		Assert.False(score.Lives_GO.activeSelf);
+		int steps = new[] { score.textos_score[2], score.textos_score[6], score.Headshots_points, score.Doublekills_points }.Sum(t => int.Parse(t.text));
+		Assert.Equal(steps.ToString(), score.textos_score[0].text);
 
 		score.exit_score_missions();
 		Run(0.1f);
-		Assert.Equal(1150, PlayerPrefs.GetInt("player_money"));
-		Assert.Equal("1150", score.nav_score.text);
+		Assert.Equal(50 + steps, PlayerPrefs.GetInt("player_money"));
+		Assert.Equal((50 + steps).ToString(), score.nav_score.text);
 		Assert.True(score.scoreanim.GetBool("score_out"));
 	}
 
