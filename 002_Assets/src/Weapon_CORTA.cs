@@ -3,7 +3,7 @@ using TouchControlsKit;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
-public class Weapon_anim_SG : MonoBehaviour
+public class Weapon_CORTA : MonoBehaviour
 {
 
 public static bool shot = false;
@@ -408,8 +408,8 @@ public static bool shot = false;
                     instantiatedObj = Instantiate(doublekill_text, ultimo_killed + new Vector3(0f, 2f, 0f), Quaternion.identity);
                     instantiatedObj.SetActive(true);
                     Destroy(instantiatedObj, 2f);
+                    stage_manager.DOUBLEKILL_wave_n++;
                     }
-                stage_manager.DOUBLEKILL_wave_n++;
                 stage_manager.HITS_wave_n += muertes_explo;
                 muertes_explo = 0;
                 hitObject.SetActive(false);

@@ -3,7 +3,7 @@ using TouchControlsKit;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
-public class Weapon_MSBS_animcontrol : MonoBehaviour
+public class Weapon_MSBS_Animation_control : MonoBehaviour
 {
 
 public static bool shot = false;

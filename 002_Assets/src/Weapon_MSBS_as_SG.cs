@@ -106,7 +106,7 @@ public class Weapon_MSBS_as_SG : MonoBehaviour
 				msbs_en_shot_loop = false;
 			}
 
-			if (msbs_en_shot_loop == true && msbs_just_shot > .3f && Trigger_press == false && Input.GetButton("Mouse 0")) //Permite a entrada no loop de disparo da MSBS caso a animação de one shot já foi acionada e caso ainda esteja disparando (O player continua clicando)
+			if (msbs_en_shot_loop == true && msbs_just_shot > .3f && Trigger_press == false && (Input.GetButton("Mouse 0") || Input.GetAxis(fire_joy) > 0)) //Permite a entrada no loop de disparo da MSBS caso a animação de one shot já foi acionada e caso ainda esteja disparando (O player continua clicando)
 			{
 				m1.SetBool("msbs_loop", true);
 				msbs_en_shot_loop = true;
@@ -147,7 +147,7 @@ public class Weapon_MSBS_as_SG : MonoBehaviour
 				msbs_just_shot = 0;
 			}
 
-			if (msbs_en_shot_loop == false && sg_counter < 0.1f && Trigger_press == false && Input.GetButton("Mouse 0")) //Permite a entrada no "one shot" da MSBS caso não tenha ninguem já no "loop de disparo"
+			if (msbs_en_shot_loop == false && sg_counter < 0.1f && Trigger_press == false && (Input.GetButton("Mouse 0") || Input.GetAxis(fire_joy) > 0)) //Permite a entrada no "one shot" da MSBS caso não tenha ninguem já no "loop de disparo"
 			{
 				msbs_just_shot = .1f;
 

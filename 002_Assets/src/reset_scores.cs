@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class RESET_scores : MonoBehaviour {
+public class reset_scores : MonoBehaviour {
 
 	void Awake () {
 		PlayerPrefs.SetInt("L1HI",0);

@@ -34,7 +34,7 @@ public class simple_play_compsog : MonoBehaviour {
 
         if(p_now==0|| p_now==1)
         {
-        if(stage_manager.doublekill_timer<0.8f &&!Weapon_anim_SG.doublekill_BARREL_SG)
+        if(stage_manager.doublekill_timer<0.8f &&!Weapon_CORTA.doublekill_BARREL_SG)
         {
         stage_manager.doublekill_repeat=true;
         instantiatedObj=Instantiate(doublekill_text, transform.position+new Vector3(0,2f,0), Quaternion.identity);

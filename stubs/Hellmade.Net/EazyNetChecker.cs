@@ -1,8 +1,8 @@
 // Stand-in for Hellmade.Net's EazyNetChecker (not its code): a small working connection check.
 // StartConnectionCheck makes a real HTTP GET to the URL in the environment variable
 // EAZYNET_CHECK_URL (unset: no connection). With UseGoogle204Method only a 204 answer counts as
-// connected, otherwise any 2xx. Status holds the result from the frame it arrives on, and
-// OnCheckFinished is raised on the frame after.
+// connected, otherwise any 2xx. The check completes between frames: at the start of the frame after
+// the answer arrives, Status takes the result and OnCheckFinished is raised.
 using System;
 using System.Net.Http;
 using System.Threading.Tasks;
@@ -17,7 +17,6 @@ namespace Hellmade.Net
         static readonly HttpClient http = new HttpClient { Timeout = TimeSpan.FromSeconds(5) };
         static bool only204;
         static Task<NetStatus> check;
-        static bool resultShown;
 
         public static NetStatus Status { get; private set; } = NetStatus.PendingCheck;
         public static event Action OnCheckFinished;
@@ -29,7 +28,6 @@ namespace Hellmade.Net
         public static void StartConnectionCheck()
         {
             Status = NetStatus.PendingCheck;
-            resultShown = false;
             string url = Environment.GetEnvironmentVariable("EAZYNET_CHECK_URL");
             bool need204 = only204;
             check = string.IsNullOrEmpty(url) ? Task.FromResult(NetStatus.NoConnection) : Task.Run(async () =>
@@ -47,7 +45,7 @@ namespace Hellmade.Net
         static void Poll()
         {
             if (check == null || !check.IsCompleted) return;
-            if (!resultShown) { Status = check.Result; resultShown = true; return; }
+            Status = check.Result;
             check = null;
             OnCheckFinished?.Invoke();
         }

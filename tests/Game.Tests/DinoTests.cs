@@ -50,6 +50,22 @@ public class DinoHitTests : Host
 	}
 
 	[Theory]
+	[InlineData(typeof(simple_RAPTOR_SG))]
+	[InlineData(typeof(simple_RAPTOR_metra))]
+	public void A_head_hit_shrinks_the_raptors_bar_and_the_next_body_hit_takes_from_there(Type script)
+	{
+		GameObject dino = Scenes.Dino(Vector3.zero, new[] { script, typeof(events_raptor) });
+		Transform bar = ((System.Collections.Generic.List<SpriteRenderer>)script.GetField("health").GetValue(dino.GetComponent(script)))[0].transform;
+		Run(0.1f);
+		dino.SendMessage("Continuar_hit_head2", 2);
+		Run(0.5f);
+		Assert.InRange(bar.localScale.x, 0.5f, 0.65f);
+		Hit(dino, 2);
+		Run(0.5f);
+		Assert.InRange(bar.localScale.x, 0.01f, 0.2f);
+	}
+
+	[Theory]
 	[InlineData(typeof(Simple_play_RAPTOR), typeof(events_raptor), "die_two")]
 	[InlineData(typeof(simple_play_STEGO4), typeof(events_STEGO4), "die")]
 	[InlineData(typeof(simple_play_DILOPHO), typeof(events_dilophosaurus), "die")]
@@ -162,6 +178,7 @@ public class DinoStateTests : Host
 	[InlineData(typeof(events_triceratops), "die", "death_trike")]
 	[InlineData(typeof(events_compsognathus), "die", "deathfall_compsog")]
 	[InlineData(typeof(events_dilophosaurus), "die", "death_dilopho")]
+	[InlineData(typeof(events_dilophosaurus), "die_two", "death_dilopho")]
 	[InlineData(typeof(events_piranha), "die_two", "death_piranha")]
 	public void A_death_loads_its_death_controller(Type events, string death, string controller)
 	{
@@ -308,7 +325,7 @@ public class DoubleKillTests : Host
 		stage_manager.DOUBLEKILL_wave_n = 0;
 		stage_manager.doublekill_timer = 5f;
 		stage_manager.doublekill_repeat = false;
-		Weapon_anim_SG.doublekill_BARREL_SG = false;
+		Weapon_CORTA.doublekill_BARREL_SG = false;
 		weapon_anim.doublekill_BARREL = false;
 		PlayerPrefs.SetInt("current_weapon", 1);
 	}

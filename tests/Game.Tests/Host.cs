@@ -28,6 +28,7 @@ public abstract class Host : IDisposable
 		Application.systemLanguage = SystemLanguage.English;
 		Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 		AudioListener.volume = 1f;
+		GoogleMobileAd.noInterstitial = false;
 		Environment.SetEnvironmentVariable("EAZYNET_CHECK_URL", null);
 		Application.logMessageReceived += Log;
 	}

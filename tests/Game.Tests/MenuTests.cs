@@ -369,6 +369,8 @@ public class SettingsTests : Host
 		Assert.Equal(300f, PlayerPrefs.GetFloat("TOUCH_sizex"));
 
 		panel.OnPointerDown(new PointerEventData(null) { position = new Vector2(300, 200) });
+		panel.OnDrag(new PointerEventData(null) { position = new Vector2(2000, 2000) });
+		Assert.Equal(new Vector2(300, 200), panel.panelRectTransform.sizeDelta);
 		panel.OnDrag(new PointerEventData(null) { position = new Vector2(400, 250) });
 		Assert.Equal(new Vector2(400, 250), panel.panelRectTransform.sizeDelta);
 		panel.OnDrag(new PointerEventData(null) { position = new Vector2(2000, 2000) });
@@ -411,7 +413,7 @@ public class SettingsTests : Host
 	[Fact]
 	public void The_email_keyboard_types_the_selected_key_and_deletes_with_the_question_mark()
 	{
-		input_email email = Build<input_email>();
+		Input_email email = Build<Input_email>();
 		EventSystem.current = Part<EventSystem>("EventSystem");
 		foreach (string key in new[] { "key_a", "key_b", "key_¿", "key_c" })
 		{
@@ -551,7 +553,7 @@ public class TestDataTests : Host
 		Run(0.1f);
 		Assert.Equal(("TESTER 2", 52500), (PlayerPrefs.GetString("P2name"), PlayerPrefs.GetInt("L2HI")));
 
-		Build<RESET_scores>();
+		Build<reset_scores>();
 		Assert.Equal((0, 0), (PlayerPrefs.GetInt("L2HI"), PlayerPrefs.GetInt("L4stars")));
 
 		Build<set_match_2>();

@@ -174,6 +174,11 @@ public class MissionTests : Host
 		Run(3.1f);
 		Assert.False(creator.rewarded_left.interactable);
 		Assert.True(creator.offline_text_left.activeSelf && !creator.reward_bar_right.activeSelf);
+
+		MAIN_MENU_MISSIONS.internet_OK = true;      // a check that answers after the 3 s
+		Run(0.1f);
+		Assert.True(creator.rewarded_right.interactable && creator.reward_bar_right.activeSelf);
+		Assert.False(creator.offline_text_left.activeSelf);
 	}
 }
 

@@ -70,14 +70,16 @@ public class ShopTests : Host
 	}
 
 	[Theory]
-	[InlineData(1, 0, "player_money", 20000)]
-	[InlineData(2, 1, "player_gold", 100)]
-	[InlineData(3, 2, "player_gold", 300)]
+	[InlineData(1, 0, "player_money", 20005)]
+	[InlineData(2, 1, "player_gold", 105)]
+	[InlineData(3, 2, "player_gold", 305)]
 	[InlineData(6, 7, "SNIPER_03", 1)]
 	public void A_delivered_product_shows_its_icon_and_yes_grants_it(int product, int icon, string key, int value)
 	{
 		SHOPPING shop = Shop();
 		Run(0.1f);
+		PlayerPrefs.SetInt("player_money", 5);       // paid in elsewhere after the shop opened
+		PlayerPrefs.SetInt("player_gold", 5);
 		SHOPPING.purchased_product = product;
 		Run(0.05f);
 		Assert.True(shop.Panel_item_bought.activeSelf);
@@ -207,11 +209,18 @@ public class CrateTests : Host
 	}
 
 	[Fact]
-	public void A_free_crate_opens_once_and_pays_its_content()
+	public void A_free_crate_opens_once_and_pays_money_or_gold_when_its_list_grants_nothing()
 	{
 		PlayerPrefs.SetInt("crate_left", 0);
 		PlayerPrefs.SetInt("player_money", 100);
 		PlayerPrefs.SetInt("player_gold", 10);
+		// the list's one entry is the MSDX-2 rifle, already owned
+		PlayerPrefs.SetInt("upg_list_lenght", 1);
+		PlayerPrefs.SetInt("name_a_int0", 101);
+		PlayerPrefs.SetInt("upg_list_type0", 3);
+		PlayerPrefs.SetInt("upg_item_order0", 1);
+		PlayerPrefs.SetInt("crate_content_yes_no0", 1);
+		PlayerPrefs.SetInt("shop1n", 4);
 		CratesPanel();
 		Assert.True(left.But_OpenCrate.gameObject.activeSelf);
 		left.OpenCrateHome();

@@ -120,13 +120,15 @@ public class StageTests : Host
 		stage_manager stage = Stage();
 		Run(0.1f);
 		stage.SendMessage("hostiazo_rex");
-		Run(0.5f);
-		Assert.InRange(stage.Player_Health_Bar.transform.localScale.x, 0.78f, 0.81f);
+		Run(0.1f);
+		stage_manager.hits_energy = 2;      // a second blow while the bar still goes down adds to the first
+		Run(0.6f);
+		Assert.InRange(stage.Player_Health_Bar.transform.localScale.x, 0.67f, 0.70f);
 		stage.SendMessage("hostiazo_ptero");
 		Run(0.8f);
 		stage.SendMessage("poison");
 		Run(0.5f);
-		Assert.InRange(stage.Player_Health_Bar.transform.localScale.x, 0.2f, 0.26f);
+		Assert.InRange(stage.Player_Health_Bar.transform.localScale.x, 0.09f, 0.15f);
 		Assert.False(stage_manager.GAMEOVER_ON);
 		Run(16f);
 		stage.SendMessage("hostiazo_ptero");

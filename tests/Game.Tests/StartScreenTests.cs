@@ -31,6 +31,20 @@ public class StartScreenTests : Host
 	}
 
 	[Fact]
+	public void When_no_ad_comes_the_start_screen_still_opens_the_main_menu_after_its_wait()
+	{
+		GoogleMobileAd.noInterstitial = true;
+		start_manager screen = Screen();
+		Run(25.5f);
+		Assert.Equal(0, adsShown);
+		Assert.True(screen.canvas_left.activeSelf && screen.canvas_right.activeSelf);
+		Run(5f);
+		Input.SetButton("Mouse 0", true);
+		Run(1.5f);
+		Assert.Equal("MAIN_MENU_VR", Scene);
+	}
+
+	[Fact]
 	public void A_paid_player_reaches_the_main_menu_without_the_ad()
 	{
 		PlayerPrefs.SetInt("Purchased", 1);

@@ -25,7 +25,7 @@ public class WeaponTests : Host
 		PlayerPrefs.SetInt("W1U1", 1);
 		PlayerPrefs.SetInt("W1U2", 1);
 		PlayerPrefs.SetInt("W1U3", 2);
-		Weapon_anim_SG gun = Scenes.Gun<Weapon_anim_SG>(g => g.spas_sfx = new[] { new AudioClip(), new AudioClip(), new AudioClip(), new AudioClip() });
+		Weapon_CORTA gun = Scenes.Gun<Weapon_CORTA>(g => g.spas_sfx = new[] { new AudioClip(), new AudioClip(), new AudioClip(), new AudioClip() });
 		simple_RAPTOR_SG raptor = Raptor(new Vector3(0, 0, 10));
 		Run(0.1f);
 		Assert.Equal("70", gun.bullets_total.text);
@@ -48,7 +48,7 @@ public class WeaponTests : Host
 	[Fact]
 	public void A_head_shot_counts_as_a_headshot_and_does_more_damage()
 	{
-		Weapon_anim_SG gun = Scenes.Gun<Weapon_anim_SG>(g => g.hit_crosshair.transform.position = new Vector3(0, 2, 0));
+		Weapon_CORTA gun = Scenes.Gun<Weapon_CORTA>(g => g.hit_crosshair.transform.position = new Vector3(0, 2, 0));
 		simple_RAPTOR_SG raptor = Raptor(new Vector3(0, 0, 10));
 		Run(0.1f);
 		Tap("fireBtn");
@@ -61,7 +61,7 @@ public class WeaponTests : Host
 	public void An_empty_shotgun_shows_the_empty_sign_and_dry_fires()
 	{
 		PlayerPrefs.SetInt("W1U3", 3);
-		Weapon_anim_SG gun = Scenes.Gun<Weapon_anim_SG>();
+		Weapon_CORTA gun = Scenes.Gun<Weapon_CORTA>();
 		Run(0.1f);
 		for (int i = 0; i < 50; i++) { Tap("fireBtn"); Run(0.8f); }
 		Assert.Equal("0", gun.bullets_total.text);
@@ -102,6 +102,12 @@ public class WeaponTests : Host
 		gun.m1.Play("idle_msbs");
 		Tap("fireBtn");
 		Assert.Equal("144", gun.bullets_total.text);
+		for (int i = 0; i < 3; i++) { Run(1.2f); Tap("fireBtn"); }   // shots a second apart empty it too
+		Assert.Equal("141", gun.bullets_total.text);
+		Assert.False(gun.bullets_msbs[4].activeSelf);
+		Run(1.2f);
+		Tap("fireBtn");
+		Assert.Equal("141", gun.bullets_total.text);
 	}
 
 	[Fact]
@@ -178,7 +184,7 @@ public class OlderMsbsTests : Host
 	[Fact]
 	public void The_single_shot_MSBS_fires_again_after_the_trigger_is_released()
 	{
-		weapon_MSBS_simple gun = Scenes.Gun<weapon_MSBS_simple>(g => g.m1 = g.gameObject.AddComponent<Animator>());
+		weapon_MSBS_xt_v2_simple gun = Scenes.Gun<weapon_MSBS_xt_v2_simple>(g => g.m1 = g.gameObject.AddComponent<Animator>());
 		Animator raptor = Raptor();
 		Run(0.1f);
 		Click();
@@ -201,7 +207,7 @@ public class OlderMsbsTests : Host
 
 		Engine.Reset();
 		stage_manager.SHOTS_wave_n = stage_manager.HITS_wave_n = 0;
-		weapon_MSBS_automatic auto = Scenes.Gun<weapon_MSBS_automatic>(g => g.m1 = g.gameObject.AddComponent<Animator>());
+		weapon_MSBS_xt_v2_automatic auto = Scenes.Gun<weapon_MSBS_xt_v2_automatic>(g => g.m1 = g.gameObject.AddComponent<Animator>());
 		Animator raptor = Raptor();
 		Run(0.1f);
 		Click(0.5f);
@@ -210,10 +216,33 @@ public class OlderMsbsTests : Host
 
 		Engine.Reset();
 		stage_manager.SHOTS_wave_n = 0;
-		Weapon_MSBS_animcontrol anim = Scenes.Gun<Weapon_MSBS_animcontrol>(g => g.m1 = g.gameObject.AddComponent<Animator>());
+		Weapon_MSBS_Animation_control anim = Scenes.Gun<Weapon_MSBS_Animation_control>(g => g.m1 = g.gameObject.AddComponent<Animator>());
 		Run(0.1f);
 		Click();
 		Assert.Equal(1, stage_manager.SHOTS_wave_n);
+	}
+
+	void PadShot<T>() where T : Component
+	{
+		Engine.Reset();
+		stage_manager.SHOTS_wave_n = 0;
+		Scenes.Gun<T>(g => typeof(T).GetField("m1").SetValue(g, g.gameObject.AddComponent<Animator>()));
+		Animator raptor = Raptor();
+		Run(0.1f);
+		Input.SetAxis("J1_B2", 1f);
+		Run(0.5f);
+		Input.SetAxis("J1_B2", 0f);
+		Assert.True(stage_manager.SHOTS_wave_n >= 1, typeof(T).Name);
+		Assert.True(raptor.GetBool("hit"), typeof(T).Name);
+	}
+
+	[Fact]
+	public void The_MSBS_controllers_fire_with_the_gamepad_trigger_alone()
+	{
+		PlayerPrefs.SetString("GAMEPAD_fire", "J1_B2");
+		PadShot<weapon_MSBS_xt_v2_simple>();
+		PadShot<Weapon_MSBS_as_SG>();
+		PadShot<weapon_MSBS_xt_v2_automatic>();
 	}
 
 	[Fact]
@@ -260,7 +289,7 @@ public class BarrelTests : Host
 		GameObject rexRoot = Scenes.Dino<simple_play_REX>(new Vector3(0, 1, 13), r => { r.gameObject.tag = "Enemy"; Engine.Wire(r.gameObject.AddComponent<rex_glow>()); }, name: "REX", body: "BODYREX", tag: "Special_target");
 		rex = rexRoot.GetComponent<simple_play_REX>();
 		rex.health_box.SetActive(false);
-		Weapon_anim_SG gun = Scenes.Gun<Weapon_anim_SG>();
+		Weapon_CORTA gun = Scenes.Gun<Weapon_CORTA>();
 		Run(0.1f);
 		TCKInput.SetButton("fireBtn", true);
 		Run(0.04f);
@@ -274,12 +303,32 @@ public class BarrelTests : Host
 		Assert.Equal(0.98f, rex.health.transform.localScale.x, 4);
 		Assert.False(rex_glow.REX_PLOSION || simple_play_REX.rexplosion);
 		Assert.Equal((2, 1), (stage_manager.HITS_wave_n, stage_manager.DOUBLEKILL_wave_n));
-		Assert.True(Weapon_anim_SG.doublekill_BARREL_SG);
+		Assert.True(Weapon_CORTA.doublekill_BARREL_SG);
 		Assert.Contains(Object.FindObjectsOfType(typeof(Transform)), t => t.name == "doublekill_text(Clone)");
 		TCKInput.SetButton("fireBtn", false);
 		Run(2f);
 		Tap("fireBtn");
 		Assert.Equal(0.98f - 4 / 24f, rex.health.transform.localScale.x, 4);
+	}
+
+	[Fact]
+	public void An_M1_barrel_that_kills_one_dinosaur_counts_no_double_kill()
+	{
+		GameObject barrel = null;
+		Engine.BuildScene(() =>
+		{
+			var keg = new GameObject("barrel_keg");
+			keg.transform.position = new Vector3(0, 0, 10);
+			keg.AddComponent<Animator>().enabled = false;
+			barrel = Scenes.Box("barrel", keg.transform, Vector3.zero);
+			Enemy("Respawn", new Vector3(3, 0, 10));
+		});
+		Scenes.Gun<weapon_anim>(g => { g.m1_reload = new AudioClip(); g.m1_reload_slow = new AudioClip(); });
+		Run(0.1f);
+		TCKInput.SetButton("fireBtn", true);
+		Run(0.2f);
+		Assert.False(barrel.activeSelf);
+		Assert.Equal((1, 0), (stage_manager.HITS_wave_n, stage_manager.DOUBLEKILL_wave_n));
 	}
 
 	static Animator Enemy(string tag, Vector3 at)
@@ -341,7 +390,7 @@ public class WeaponPreviewTests : Host
 	});
 
 	[Fact]
-	public void The_draw_holster_button_holsters_then_draws_the_gun()
+	public void The_draw_holster_and_run_buttons_play_their_clips_and_keep_them()
 	{
 		weapon_preview preview = Preview();
 		Animation anim = preview.target.GetComponent<Animation>();
@@ -349,14 +398,17 @@ public class WeaponPreviewTests : Host
 		GUI.Click("draw/holster ");
 		Run(0.02f);
 		Assert.False(preview.drawed);
-		Assert.Contains("holster", anim.played);
+		Assert.Equal("holster", anim.played.Last());
 		Assert.Equal(50f, preview.GetComponent<Camera>().fieldOfView);
 		GUI.Click("draw/holster ");
 		Run(0.02f);
 		Assert.True(preview.drawed);
-		Assert.Equal("draw", anim.played.Last(c => c != "running"));
+		Assert.Equal("draw", anim.played.Last());
 		Run(1.4f);
-		Assert.Equal("idle", anim.played.Last(c => c != "running"));
+		Assert.Equal("idle", anim.played.Last());
+		GUI.Click("run");
+		Run(0.02f);
+		Assert.Equal("running", anim.played.Last());
 	}
 
 	[Fact]
@@ -366,10 +418,10 @@ public class WeaponPreviewTests : Host
 		Animation anim = preview.target.GetComponent<Animation>();
 		preview.StartCoroutine(preview.fire());
 		Run(0.4f);
-		Assert.Equal(new[] { "fire", "pump1" }, anim.played.Where(c => c != "running").ToArray());
+		Assert.Equal(new[] { "fire", "pump1" }, anim.played.ToArray());
 		Assert.Equal(1, preview.pumpnumber);
 		Run(0.8f);
-		Assert.Equal("idle", anim.played.Last(c => c != "running"));
+		Assert.Equal("idle", anim.played.Last());
 		preview.reload();
 		Assert.Equal("reloadCycle", anim.played.Last());
 		preview.StartCoroutine(preview.aimInOut());

@@ -19,7 +19,7 @@ public partial class weapon_preview : MonoBehaviour {
 	//===========================================
 	public virtual void OnGUI () {
 		if (GUI.Button(new Rect(220, 10, 115, 25), "draw/holster ")) StartCoroutine(drawholster());
-		run();
+		if (GUI.Button(new Rect(340, 10, 115, 25), "run")) run();
 	}
 	//===========================================
 	public virtual IEnumerator fire () {

@@ -482,6 +482,7 @@ public class Weapon_MSBS_as_SG2 : MonoBehaviour {
                 else 
                 {
                     shot_interval = 0;
+                    if (!bullets_msbs[msbs_disparos_counter].activeSelf) ++msbs_disparos_counter;
 
                     estado_loop_counter = 0.11f;
                     m1.SetBool("msbs_single", true);
@@ -884,11 +885,10 @@ public class Weapon_MSBS_as_SG2 : MonoBehaviour {
                     instantiatedObj.SetActive(true);
                     Destroy(instantiatedObj, 2f);
 
+                    stage_manager.DOUBLEKILL_wave_n++;
                 }
     
                 //-------------
-
-                stage_manager.DOUBLEKILL_wave_n++;
 
                 stage_manager.HITS_wave_n += muertes_explo;
                 muertes_explo = 0;

@@ -604,7 +604,7 @@ public class crates : MonoBehaviour {
 
         textos_shop_items();
 
-        if (total_full_crates_quedan <= 0)
+        if (total_full_crates_quedan <= 0 || (!no_reward && !same_snipers))
         {
             content = UnityEngine.Random.Range(0, 2);
             if (content == 2)

@@ -586,9 +586,9 @@ if (pumping_minibool || m1.GetCurrentAnimatorStateInfo (0).IsName ("pump")) {
 					instantiatedObj = Instantiate (doublekill_text, ultimo_killed+new Vector3(0,2,0), Quaternion.identity) as GameObject;
 					instantiatedObj.SetActive (true);
 					Destroy (instantiatedObj, 2f);
+					//stage_manager
+					stage_manager.DOUBLEKILL_wave_n++;
 				}
-                //stage_manager
-                stage_manager.DOUBLEKILL_wave_n++;
                 
 				stage_manager.HITS_wave_n += muertes_explo;
 

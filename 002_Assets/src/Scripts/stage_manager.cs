@@ -305,8 +305,8 @@ public class stage_manager : MonoBehaviour {
 	void hostiazo_rex()
 	{
 		Debug.Log("hostiazo_rex");
+		energy_target_reduction = (reduce_energy ? energy_target_reduction : health_scalex) - 0.2f;
 		reduce_energy = true;
-		energy_target_reduction = health_scalex - 0.2f;
 		hits_energy= 0;
 		
 		if(energy_target_reduction<=0)
@@ -319,9 +319,9 @@ public class stage_manager : MonoBehaviour {
 	void hostiazo_ptero()
 	{
 		Debug.Log("hostiazo_ptero");
-		reduce_energy = true;
+		energy_target_reduction = (reduce_energy ? energy_target_reduction : health_scalex) - 0.35f;
 		
-		energy_target_reduction = health_scalex - 0.35f;
+		reduce_energy = true;
 		hits_energy= 0;
 		
 		if(energy_target_reduction<=0)
@@ -332,9 +332,9 @@ public class stage_manager : MonoBehaviour {
 	void poison()
 	{
 		Debug.Log("poison");
-		reduce_energy = true;
+		energy_target_reduction = (reduce_energy ? energy_target_reduction : health_scalex) - 0.2f;
 		
-		energy_target_reduction = health_scalex - 0.2f;
+		reduce_energy = true;
 		hits_energy= 0;
 		
 		if(energy_target_reduction<=0)
@@ -403,9 +403,9 @@ public class stage_manager : MonoBehaviour {
 		if(hits_energy>0)
 		{
 			
-			reduce_energy = true;
+			energy_target_reduction = (reduce_energy ? energy_target_reduction : health_scalex) - hits_energy*0.055f;
 			
-			energy_target_reduction = health_scalex - hits_energy*0.055f;
+			reduce_energy = true;
 			
 			hits_energy= 0;//al reduzir la energy reseteo asi no se van acumulando los hits
 			
@@ -448,7 +448,7 @@ public class stage_manager : MonoBehaviour {
 			doublekill_timer2+= Time.deltaTime;
 			
 			if(doublekill_timer2>2.1)
-			{Weapon_anim_SG.doublekill_BARREL_SG = false; weapon_anim.doublekill_BARREL = false;doublekill_timer2=0;doublekill_repeat=false;}
+			{Weapon_CORTA.doublekill_BARREL_SG = false; weapon_anim.doublekill_BARREL = false;doublekill_timer2=0;doublekill_repeat=false;}
 		}
 		
 		doublekill_timer+=Time.deltaTime;

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 
-public class weapon_MSBS_automatic : MonoBehaviour
+public class weapon_MSBS_xt_v2_automatic : MonoBehaviour
 {
 	public Animator dummycam;
 
@@ -132,14 +132,14 @@ public class weapon_MSBS_automatic : MonoBehaviour
 		bool flag6 = Input.GetButton("Mouse 0") || Input.GetAxis(this.fire_joy) > 0f;
 		if (flag6)
 		{
-			weapon_MSBS_automatic.has_shot_sbs = 1;
+			weapon_MSBS_xt_v2_automatic.has_shot_sbs = 1;
 			bool flag7 = (double)this.shot_counter < 1.3000000715255740;
 			if (flag7)
 			{
 				this.m1.SetBool("autofire", true);
-				weapon_MSBS_automatic.has_shot_sbs = 0;
+				weapon_MSBS_xt_v2_automatic.has_shot_sbs = 0;
 			}
-			bool flag8 = this.not_pumping && this.not_holster && (double)this.sg_counter < 0.3799999952316284 && !this.zasca && Input.GetButton("Mouse 0");
+			bool flag8 = this.not_pumping && this.not_holster && (double)this.sg_counter < 0.3799999952316284 && !this.zasca && flag6;
 			if (flag8)
 			{
 				this.sg_counter = 0.6f;
@@ -154,7 +154,7 @@ public class weapon_MSBS_automatic : MonoBehaviour
 					this.sg_muzz_fogo_counter = 0.1f;
 				}
 				this.shoot();
-				weapon_MSBS_automatic.has_shot_sbs = 0;
+				weapon_MSBS_xt_v2_automatic.has_shot_sbs = 0;
 				bool flag10 = this.msbs_single_shot_counter == 0f;
 				if (flag10)
 				{
@@ -195,7 +195,7 @@ public class weapon_MSBS_automatic : MonoBehaviour
 		}
 		else
 		{
-			weapon_MSBS_automatic.has_shot_sbs = 0;
+			weapon_MSBS_xt_v2_automatic.has_shot_sbs = 0;
 			this.m1.SetBool("fire_sg", false);
 			this.m1.SetBool("autofire", true);
 			this.m1.SetBool("firem1", false);

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 
-public class weapon_MSBS_simple : MonoBehaviour
+public class weapon_MSBS_xt_v2_simple : MonoBehaviour
 {
 	public Animator dummycam;
 
@@ -95,7 +95,7 @@ public class weapon_MSBS_simple : MonoBehaviour
 			{
 				this.m1.SetBool("autofire", true);
 			}
-			bool flag5 = !this.m1.GetBool("msbs_single") && (double)this.sg_counter < 0.1000000014901161 && !this.Trigger_press && Input.GetButton("Mouse 0");
+			bool flag5 = !this.m1.GetBool("msbs_single") && (double)this.sg_counter < 0.1000000014901161 && !this.Trigger_press && flag3;
 			if (flag5)
 			{
 				this.sg_counter = 1.1f;

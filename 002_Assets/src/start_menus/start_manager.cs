@@ -112,7 +112,7 @@ public class start_manager : MonoBehaviour {
 			if (!ad_was_closed && !ad_is_open && ad_counter > 5f){ad_loading_bar.gameObject.SetActive(true);ad_load_back_bar.gameObject.SetActive(true);}
 			if (!ad_was_loaded && ad_loaded && ad_counter > 5.2f){ad_loading_bar.gameObject.SetActive(false);ad_load_back_bar.gameObject.SetActive(false);ad_is_open = true;ad_was_loaded = true;}
 			//open passed add time
-			if (ad_counter > 25f && !ad_loaded && !ad_was_closed){canvas_left.SetActive(true);canvas_right.SetActive(true);ad_loading_bar.gameObject.SetActive(false);ad_load_back_bar.gameObject.SetActive(false);}
+			if (ad_counter > 25f && !ad_loaded && !ad_was_closed){canvas_left.SetActive(true);canvas_right.SetActive(true);ad_loading_bar.gameObject.SetActive(false);ad_load_back_bar.gameObject.SetActive(false);ad_closed = true;}
 
 			if (ad_closed) { 
 				ad_is_open = false;ad_was_closed = true;

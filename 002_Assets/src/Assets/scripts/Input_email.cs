@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using UnityEngine.Profiling;
 using UnityEngine.EventSystems;
 
-public class input_email : MonoBehaviour {
+public class Input_email : MonoBehaviour {
 
     public Text email_text;
     string lettere;

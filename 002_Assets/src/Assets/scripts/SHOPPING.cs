@@ -302,7 +302,7 @@ public class SHOPPING : MonoBehaviour {
 		}
 
 
-		if (!internet_finished_testing)
+		if (!internet_testing_acabo)
 		{
 			if (EazyNetChecker.Status == NetStatus.Connected)  { internet_OK = true; }
 			else  {	internet_OK = false; }
@@ -423,6 +423,7 @@ public class SHOPPING : MonoBehaviour {
 		glow_money_nav.SetBool("item_glow_on", true);
 		Invoke("money_bought_off_glow", 1f);
 
+		player_money = PlayerPrefs.GetInt("player_money");
 		player_money += reward_MONEY;
 		PlayerPrefs.SetInt("player_money", player_money);
 
@@ -439,6 +440,7 @@ public class SHOPPING : MonoBehaviour {
 		glow_gold_nav.SetBool("item_glow_on", true);
 		Invoke("gold_bought_off_glow", 1f);
 
+		player_gold = PlayerPrefs.GetInt("player_gold");
 		player_gold += reward_GOLD;
 		PlayerPrefs.SetInt("player_gold", player_gold);
 
@@ -455,6 +457,7 @@ public class SHOPPING : MonoBehaviour {
 		glow_gold_nav.SetBool("item_glow_on", true);
 		Invoke("gold_bought_off_glow", 1f);
 
+		player_gold = PlayerPrefs.GetInt("player_gold");
 		player_gold += reward_TREASURE;
 		PlayerPrefs.SetInt("player_gold", player_gold);
 

@@ -184,7 +184,7 @@ public class events_dilophosaurus : MonoBehaviour
         compsog.SetBool("zartillo", false);
         compsog.SetBool("hit_fall", false);
 
-        compsog.runtimeAnimatorController = Resources.Load("death_compsog") as RuntimeAnimatorController;
+        compsog.runtimeAnimatorController = Resources.Load("death_dilopho") as RuntimeAnimatorController;
     }
 
 

@@ -131,6 +131,7 @@ public class simple_RAPTOR_SG : MonoBehaviour
         Debug.Log("raptor_head_damage");
         Debug.Log(raptor_head_damage);
         health_box.SetActive(true);
+        reduce_energy = true;
 
         energy_target_reduction = health_scalex - (raptor_head_damage * 0.2f);
 

@@ -54,6 +54,13 @@ public class crate_creator : MonoBehaviour
 			offline_text_right.SetActive(false);
 			rewarded_left.interactable = true;
 			rewarded_right.interactable = true;
+			offline_counter = 0f;
+			if (offline_seguro)
+			{
+				reward_bar_left.SetActive(true);
+				reward_bar_right.SetActive(true);
+				offline_seguro = false;
+			}
 		}
 		else if (!offline_seguro)
 		{

@@ -84,6 +84,7 @@ Debug.Log("saving SIZE");
         originalSizeDelta = panelRectTransform.sizeDelta;
         
 		sizeDelta=panelRectTransform.sizeDelta; 
+		sizeDelta_anterior=panelRectTransform.sizeDelta;
 		
 		
 		RectTransformUtility.ScreenPointToLocalPointInRectangle(panelRectTransform, data.position, data.pressEventCamera, out originalLocalPointerPosition);

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
-public class target_look_at_one_shot : MonoBehaviour {
+public class target_look_at_ONE_SHOT : MonoBehaviour {
 	
 
 	// Use this for initialization
