@@ -69,7 +69,7 @@ public class MissionTests : Host
 		Run(0.1f);
 		Assert.Equal((500, 30), (PlayerPrefs.GetInt("player_money"), PlayerPrefs.GetInt("player_gold")));
 		Assert.Same(sounds.main_menu_sfx[1], sounds.GetComponent<AudioSource>().clip);
-		Assert.False(m.home_but.interactable);
+		Assert.False(m.home_but.interactable || m.but_PLAY.interactable);
 		Assert.Null(Scene);
 		Run(2.5f);
 		Assert.Equal("1_JUNGLE", Scene);

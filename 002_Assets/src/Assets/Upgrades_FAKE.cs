@@ -236,19 +236,19 @@ public class Upgrades_FAKE : MonoBehaviour
 			W2U2_trilev_onb[k].SetActive(true);
 		}
 
-		W2_UPG_textb[1].text = W2U2[PlayerPrefs.GetInt("W2U2")];
+		W2_UPG_textb[1].text = (LANGUAGE == 0 ? W2U2 : W2U2_esp)[PlayerPrefs.GetInt("W2U2")];
 
 		for (int k = 0; k < PlayerPrefs.GetInt("W2U3"); k++)
 		{
 			W2U3_trilev_onb[k].SetActive(true);
 		}
-		W2_UPG_textb[2].text = W2U3[PlayerPrefs.GetInt("W2U3")];
+		W2_UPG_textb[2].text = (LANGUAGE == 0 ? W2U3 : W2U3_esp)[PlayerPrefs.GetInt("W2U3")];
 
 		for (int k = 0; k < PlayerPrefs.GetInt("W2U4"); k++)
 		{
 			W2U4_trilev_onb[k].SetActive(true);
 		}
-		W2_UPG_textb[3].text = W2U4[PlayerPrefs.GetInt("W2U4")];
+		W2_UPG_textb[3].text = (LANGUAGE == 0 ? W2U4 : W2U4_esp)[PlayerPrefs.GetInt("W2U4")];
 
 		for (int k = 0; k < PlayerPrefs.GetInt("W2U1"); k++)
 		{
@@ -261,21 +261,21 @@ public class Upgrades_FAKE : MonoBehaviour
 			W2U2_trilev_onc[k].SetActive(true);
 		}
 
-		W2_UPG_textc[1].text = W2U2[PlayerPrefs.GetInt("W2U2")];
+		W2_UPG_textc[1].text = (LANGUAGE == 0 ? W2U2 : W2U2_esp)[PlayerPrefs.GetInt("W2U2")];
 
 		for (int k = 0; k < PlayerPrefs.GetInt("W2U3"); k++)
 		{
 			W2U3_trilev_onc[k].SetActive(true);
 		}
 
-		W2_UPG_textc[2].text = W2U3[PlayerPrefs.GetInt("W2U3")];
+		W2_UPG_textc[2].text = (LANGUAGE == 0 ? W2U3 : W2U3_esp)[PlayerPrefs.GetInt("W2U3")];
 
 		for (int k = 0; k < PlayerPrefs.GetInt("W2U4"); k++)
 		{
 			W2U4_trilev_onc[k].SetActive(true);
 		}
 
-		W2_UPG_textc[3].text = W2U4[PlayerPrefs.GetInt("W2U4")];
+		W2_UPG_textc[3].text = (LANGUAGE == 0 ? W2U4 : W2U4_esp)[PlayerPrefs.GetInt("W2U4")];
 	}
 
 

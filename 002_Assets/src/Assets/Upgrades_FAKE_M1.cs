@@ -205,21 +205,21 @@ public class Upgrades_FAKE_M1 : MonoBehaviour
 			W2U2_trilev_onb[k].SetActive(true);
 		}
 
-		W2_UPG_textb[1].text = W2U2[PlayerPrefs.GetInt("W3U2")];
+		W2_UPG_textb[1].text = (LANGUAGE == 0 ? W2U2 : W2U2_esp)[PlayerPrefs.GetInt("W3U2")];
 
 		for (int k = 0; k < PlayerPrefs.GetInt("W3U3"); k++)
 		{
 			W2U3_trilev_onb[k].SetActive(true);
 		}
 
-		W2_UPG_textb[2].text = W2U3[PlayerPrefs.GetInt("W3U3")];
+		W2_UPG_textb[2].text = (LANGUAGE == 0 ? W2U3 : W2U3_esp)[PlayerPrefs.GetInt("W3U3")];
 
 		for (int k = 0; k < PlayerPrefs.GetInt("W3U4"); k++)
 		{
 			W2U4_trilev_onb[k].SetActive(true);
 		}
 
-		W2_UPG_textb[3].text = W2U4[PlayerPrefs.GetInt("W3U4")];
+		W2_UPG_textb[3].text = (LANGUAGE == 0 ? W2U4 : W2U4_esp)[PlayerPrefs.GetInt("W3U4")];
 	}
 
 }// class

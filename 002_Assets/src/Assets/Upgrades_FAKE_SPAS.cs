@@ -172,14 +172,14 @@ public class Upgrades_FAKE_SPAS : MonoBehaviour
 			W2U2_trilev_onb[k].SetActive(true);
 		}
 
-		W2_UPG_textb[1].text = W2U2[PlayerPrefs.GetInt("W1U2")];
+		W2_UPG_textb[1].text = (LANGUAGE == 0 ? W2U2 : W2U2_esp)[PlayerPrefs.GetInt("W1U2")];
 
 		for (int k = 0; k < PlayerPrefs.GetInt("W1U3"); k++)
 		{
 			W2U3_trilev_onb[k].SetActive(true);
 		}
 
-		W2_UPG_textb[2].text = W2U3[PlayerPrefs.GetInt("W1U3")];
+		W2_UPG_textb[2].text = (LANGUAGE == 0 ? W2U3 : W2U3_esp)[PlayerPrefs.GetInt("W1U3")];
 	}
 
 }// class

@@ -534,7 +534,7 @@ public class Weapon_MSBS_as_SG2 : MonoBehaviour {
         rechargeSG();
 
 
-        if (bullets_totales == 0 && bullet_zero_counter > 0.5)
+        if (bullets_totales < 2 && bullet_zero_counter > 0.5)
         {
             empty_mag.gameObject.SetActive(false);
         }

@@ -40,6 +40,7 @@ public class upgrade_unidad : MonoBehaviour
 
 		clock.SetActive(false);
 		upg_time_counter_mini.gameObject.SetActive(false);
+		border_orange.gameObject.SetActive(false);
 
 		UPG_arrow_anim.gameObject.SetActive(false);
 
@@ -73,6 +74,7 @@ public class upgrade_unidad : MonoBehaviour
 		ico_type[0].SetActive(true);
 		clock.SetActive(false);
 		upg_time_counter_mini.gameObject.SetActive(false);
+		border_orange.gameObject.SetActive(false);
 		UPG_arrow_anim.gameObject.SetActive(false);
 
 	}
@@ -89,6 +91,7 @@ public class upgrade_unidad : MonoBehaviour
 		upg_lock.SetActive(false);
 		clock.SetActive(false);
 		upg_time_counter_mini.gameObject.SetActive(false);
+		border_orange.gameObject.SetActive(false);
 		UPG_arrow_anim.gameObject.SetActive(true);
 		UPG_arrow_anim.SetBool("upg_arrow_anim", true);
 

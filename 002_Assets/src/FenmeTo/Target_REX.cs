@@ -34,9 +34,12 @@ public class Target_REX : MonoBehaviour
         spriteRenderer = target_rota;
         Vector3 direction = (lookat.transform.position - target.transform.position);
         float distance = direction.magnitude;
+        target_final_size -= distance_size_corrector;
+        distance_size_corrector = 0;
         if (distance > 35)
         {
             target_final_size += 0.1f;
+            distance_size_corrector = 0.1f;
         }
         start_counter = 0;
     }

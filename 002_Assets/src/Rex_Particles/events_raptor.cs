@@ -151,6 +151,7 @@ public class events_raptor : MonoBehaviour {
         raptor.SetBool("hit", true);
         raptor.SetBool("roarB", false);
         raptor.SetBool("hit_head", false);
+        raptor.SetBool("idle_angry", false);
         raptor.SetBool("silence", false);
         raptor.SetBool("jump_long", false);
         raptor.SetBool("die_two", false);

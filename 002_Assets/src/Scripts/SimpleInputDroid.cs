@@ -36,8 +36,8 @@ public class SimpleInputDroid : MonoBehaviour {
 		if(fire_joy!=string.Empty)
 		{
 			ret = ret || Input.GetAxis(fire_joy)>0.1f;
-			ret = ret || Input.GetAxis("Mouse 1")>0.1f;//mouse right down
 		}
+		ret = ret || Input.GetAxis("Mouse 1")>0.1f;//mouse right down
 		return ret;
 	}
 	

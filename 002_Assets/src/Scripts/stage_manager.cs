@@ -679,6 +679,8 @@ public class stage_manager : MonoBehaviour {
 			}
 
 			wave_n = 0;
+			wave_up = false;
+			return;
 		}
 
 		fader_intros_toggle= true;

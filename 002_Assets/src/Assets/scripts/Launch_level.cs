@@ -33,13 +33,13 @@ public class Launch_level : MonoBehaviour {
         /// Abre el escenario 1 con el joystick 15,16,17,18
         if (Input.GetAxis("J1_B15") > 0.01f || Input.GetAxis("J1_B16") > 0.01f || Input.GetAxis("J1_B17") > 0.01f || Input.GetAxis("J1_B18") > 0.01f)
         {
-            launch_counter = 1;
+            if (launch_counter == 0) { launch_counter = 1; }
         }
 
         /// Abre el escenario 1 con el joystick 0,1,2,3
         if (Input.GetAxis("J1_B0") > 0.01f || Input.GetAxis("J1_B1") > 0.01f || Input.GetAxis("J1_B2") > 0.01f || Input.GetAxis("J1_B3") > 0.01f)
         {
-            launch_counter = 1;
+            if (launch_counter == 0) { launch_counter = 1; }
         }
 
         if (launch_counter > 0)

@@ -95,9 +95,9 @@ public class headquarters : MonoBehaviour{
 
         LANGUAGE = PlayerPrefs.GetInt("LANGUAGE");
         no_more_orders.text = no_more_orders_text[LANGUAGE].ToString();
-        no_more_orders.gameObject.SetActive(false);
-        objective_text.gameObject.SetActive(true);
-        reward_text.gameObject.SetActive(true);
+        no_more_orders.gameObject.SetActive(bonus_activos_en_lista == 0);
+        objective_text.gameObject.SetActive(bonus_activos_en_lista != 0);
+        reward_text.gameObject.SetActive(bonus_activos_en_lista != 0);
 
         headquaters_title.text = headquarters_texto[LANGUAGE].ToString();
         headquater_secondary.text = secondary_texto[LANGUAGE].ToString();
@@ -113,7 +113,7 @@ public class headquarters : MonoBehaviour{
         Bonus_objective[5].text = bonus_06_texto[LANGUAGE].ToString();
         Bonus_objective[6].text = bonus_07_texto[LANGUAGE].ToString();
         
-        for (int i = 0; i < 6; i++)   {
+        for (int i = 0; i < 7; i++)   {
             Panel_but_claim_text[i].text = claim_texto[LANGUAGE].ToString();
             Panel_reclamado_text[i].text = claimed_texto[LANGUAGE].ToString();
         }

@@ -43,7 +43,7 @@ public class load_gamepad : MonoBehaviour {
                     if (nombre.Contains(","))
                         nombre = nombre.Replace(",", " ");
 
-                    if (nombre == ControllerData[u] && ControllerData[i] != string.Empty)
+                    if (nombre == ControllerData[u] && ControllerData[u] != string.Empty)
                     {
                         axisX = "J1_" + ControllerData[4];
                         axisY = "J1_" + ControllerData[5];

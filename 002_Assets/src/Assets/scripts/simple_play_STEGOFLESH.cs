@@ -188,6 +188,7 @@ public class simple_play_STEGOFLESH : MonoBehaviour
 
 
         health_scalex -= 0.125f;
+        if (health_scalex < 0) { health_scalex = 0; }
         health_scale = new Vector3(health_scalex, 0.8f, 0.6f);
         health_rex.transform.localScale = health_scale;
 

@@ -491,6 +491,8 @@ public class CHOOSE_MISSION : MonoBehaviour
 	public void Play_Mission()
 	{
 		intersticial_closed = false;
+		requirements_ok_play_ready = false;
+		but_PLAY.interactable = false;
 		home_but.interactable = false;
 		upg_but.interactable = false;
 		next_mission.interactable = false;
@@ -727,6 +729,7 @@ public class CHOOSE_MISSION : MonoBehaviour
 			{
 				suggest_blink = true;
 				firepower_blink = true;
+				status_low.gameObject.SetActive(true);
 				firepower_icon.color = icon_low_red;
 				for (int l = 0; l < 3; l++)
 				{

@@ -20,6 +20,7 @@ print(PlayerPrefs.GetFloat("sensitivity_sniper"));
 
 if(PlayerPrefs.GetFloat("sensitivity_sniper")==0){
 PlayerPrefs.SetFloat("sensitivity_sniper",0.5f);
+slider_sens.value=0.5f;
 previous_sens=0.5f;
 sens_sniper_slide=0.5f;
 }

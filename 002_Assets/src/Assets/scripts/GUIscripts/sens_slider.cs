@@ -19,6 +19,7 @@ print(PlayerPrefs.GetFloat("sensitivity"));
 
 if(PlayerPrefs.GetFloat("sensitivity")==0){
 PlayerPrefs.SetFloat("sensitivity",0.5f);
+slider_sens.value=0.5f;
 previous_sens=0.5f;
 sens_slide=0.5f;
 }

@@ -13,6 +13,7 @@ public class sensitivity_settings : MonoBehaviour {
 	
 	if(PlayerPrefs.GetFloat("sensitivity")==0){
 	PlayerPrefs.SetFloat("sensitivity",0.5f);
+	slider_sens.value=0.5f;
 	previous_sens=0.5f;
 	sens_slider=0.5f;
 	}

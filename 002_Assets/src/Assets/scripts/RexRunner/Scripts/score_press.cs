@@ -16,6 +16,7 @@ public class score_press : MonoBehaviour
     {
         timing = 0.0f;
         go_blink = false;
+        trans = 0;
         A.a = 0;
         press = GetComponent<Text>();
         press.color = A;

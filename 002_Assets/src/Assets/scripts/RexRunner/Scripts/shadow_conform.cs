@@ -13,8 +13,8 @@ public class shadow_conform : MonoBehaviour
         vertices = mesh.vertices;
         for (int index = 0; index < vertices.Length; index++)
         {
-            Physics.Raycast(transform.TransformPoint(vertices[index]), Vector3.down, out hit);
-            vertices[index].y = transform.InverseTransformPoint(hit.point).y+0.01f;
+            if (Physics.Raycast(transform.TransformPoint(vertices[index]), Vector3.down, out hit))
+                vertices[index].y = transform.InverseTransformPoint(hit.point).y+0.01f;
         }
         mesh.vertices = vertices;
         mesh.RecalculateBounds();

@@ -109,8 +109,8 @@ public class simple_compsog_intro_vulkan : MonoBehaviour
         if (UnityEngine.Random.Range(0, 100)> 55)
         {
             GetComponent<AudioSource>().clip = compsog_sfx[3];
-            GetComponent<AudioSource>().Play();
         }
+        GetComponent<AudioSource>().Play();
     }
 
     private void Play_angry()

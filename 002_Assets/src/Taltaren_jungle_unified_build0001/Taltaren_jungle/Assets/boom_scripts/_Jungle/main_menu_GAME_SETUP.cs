@@ -464,6 +464,7 @@ public class main_menu_GAME_SETUP : MonoBehaviour
 			} else {
                 int p_level = PlayerPrefs.GetInt("P" + max_player + "level");
                 if (p_level == 0) { p_level = 1; }
+                for (int i_iii = 0; i_iii < 5; i_iii++) { best_play_mis_img [i_iii].gameObject.SetActive (false); }
                 best_play_mis_img[p_level - 1].gameObject.SetActive(true);
                 float n_progress_best = p_level * 20f;
 				padding_progress = Mathf.FloorToInt (n_progress_best);
@@ -538,6 +539,7 @@ public class main_menu_GAME_SETUP : MonoBehaviour
 				PlayerPrefs.SetInt("P" + PLAYER_ACTIVE + "level", 0);
 			}
 			PlayerPrefs.SetInt ("P" + PLAYER_ACTIVE + "campaign_started", 2);
+			started_campaign = 2;
 			continue_mision_img.GetComponent<Image>().sprite = cont_mision_image[0];
 			continue_mision_text.text = campaign_start[LANGUAGE];
 			PlayerPrefs.SetInt ("P" + PLAYER_ACTIVE + "intro_viewed", 0);
