@@ -278,10 +278,7 @@ public class BarrelTests : Host
 		simple_play_REX rex = null;
 		Engine.BuildScene(() =>
 		{
-			var keg = new GameObject("barrel_keg");
-			keg.transform.position = new Vector3(0, 0, 10);
-			keg.AddComponent<Animator>().enabled = false;
-			barrel = Scenes.Box("barrel", keg.transform, Vector3.zero);
+			barrel = Barrel();
 			near1 = Enemy("Respawn", new Vector3(3, 0, 10));
 			near2 = Enemy("Respawn", new Vector3(-4, 1, 12));
 			far = Enemy("Respawn", new Vector3(20, 0, 10));
@@ -317,10 +314,7 @@ public class BarrelTests : Host
 		GameObject barrel = null;
 		Engine.BuildScene(() =>
 		{
-			var keg = new GameObject("barrel_keg");
-			keg.transform.position = new Vector3(0, 0, 10);
-			keg.AddComponent<Animator>().enabled = false;
-			barrel = Scenes.Box("barrel", keg.transform, Vector3.zero);
+			barrel = Barrel();
 			Enemy("Respawn", new Vector3(3, 0, 10));
 		});
 		Scenes.Gun<weapon_anim>(g => { g.m1_reload = new AudioClip(); g.m1_reload_slow = new AudioClip(); });
@@ -329,6 +323,15 @@ public class BarrelTests : Host
 		Run(0.2f);
 		Assert.False(barrel.activeSelf);
 		Assert.Equal((1, 0), (stage_manager.HITS_wave_n, stage_manager.DOUBLEKILL_wave_n));
+	}
+
+	// A barrel 10 m down the gun's line, on its keg whose Animator explodes it.
+	static GameObject Barrel()
+	{
+		var keg = new GameObject("barrel_keg");
+		keg.transform.position = new Vector3(0, 0, 10);
+		keg.AddComponent<Animator>().enabled = false;
+		return Scenes.Box("barrel", keg.transform, Vector3.zero);
 	}
 
 	static Animator Enemy(string tag, Vector3 at)
