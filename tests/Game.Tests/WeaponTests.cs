@@ -105,9 +105,14 @@ public class WeaponTests : Host
 		for (int i = 0; i < 3; i++) { Run(1.2f); Tap("fireBtn"); }   // shots a second apart empty it too
 		Assert.Equal("141", gun.bullets_total.text);
 		Assert.False(gun.bullets_msbs[4].activeSelf);
-		Run(1.2f);
-		Tap("fireBtn");
-		Assert.Equal("141", gun.bullets_total.text);
+		for (int i = 0; i < 12; i++)   // slow presses on the dry magazine, past bullets_msbs[10]
+		{
+			Run(1.2f);
+			gun.GetComponent<AudioSource>().clip = null;
+			Tap("fireBtn");
+			Assert.Same(gun.dry_fire, gun.GetComponent<AudioSource>().clip);
+			Assert.Equal("141", gun.bullets_total.text);
+		}
 	}
 
 	[Fact]

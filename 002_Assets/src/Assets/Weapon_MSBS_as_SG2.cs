@@ -482,7 +482,7 @@ public class Weapon_MSBS_as_SG2 : MonoBehaviour {
                 else 
                 {
                     shot_interval = 0;
-                    if (!bullets_msbs[msbs_disparos_counter].activeSelf) ++msbs_disparos_counter;
+                    if (!dryfire && !bullets_msbs[msbs_disparos_counter].activeSelf) ++msbs_disparos_counter;
 
                     estado_loop_counter = 0.11f;
                     m1.SetBool("msbs_single", true);
