@@ -13,13 +13,11 @@ public class weapon_pickup_demo : MonoBehaviour
 	private void Update()
 	{
 		this.timer += Time.deltaTime;
-		bool flag = this.timer > 42f;
-		if (flag)
+		if (this.timer > 42f)
 		{
 			this.pickup_M1.SetActive(true);
 		}
-		bool flag2 = (double)this.timer > 47.2;
-		if (flag2)
+		if (this.timer > 47.2)
 		{
 			this.pickup_M1.SetActive(false);
 		}

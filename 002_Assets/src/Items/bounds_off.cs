@@ -7,8 +7,7 @@ public class bounds_off : MonoBehaviour
 	private void Update()
 	{
 		this.counter += Time.deltaTime;
-		bool flag = this.counter > 5f;
-		if (flag)
+		if (this.counter > 5f)
 		{
 			base.gameObject.SetActive(false);
 		}

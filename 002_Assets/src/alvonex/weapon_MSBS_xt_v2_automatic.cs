@@ -85,8 +85,7 @@ public class weapon_MSBS_xt_v2_automatic : MonoBehaviour
 		this.SG_impact_PS = this.muzzle_impact.GetComponent<ParticleSystem>();
 		this.blood_impact_PS = this.blood_impact.GetComponent<ParticleSystem>();
 		this.fire_joy = load_gamepad.axis_fire;
-		bool flag = this.fire_joy == null;
-		if (flag)
+		if (this.fire_joy == null)
 		{
 			this.fire_joy = "J1_B2";
 		}
@@ -96,32 +95,27 @@ public class weapon_MSBS_xt_v2_automatic : MonoBehaviour
 	private void Update()
 	{
 		this.rechargeMSBS();
-		bool flag = this.pump_directo_counter > 0f && this.msbs_single_shot_counter == 0f;
-		if (flag)
+		if (this.pump_directo_counter > 0f && this.msbs_single_shot_counter == 0f)
 		{
 			this.pump_directo_counter += Time.deltaTime;
-			bool flag2 = this.pump_directo_counter > 0.8f;
-			if (flag2)
+			if (this.pump_directo_counter > 0.8f)
 			{
 				this.msbs_int_shot_counter = 0;
 				this.m1.SetBool("msbs_pump_directo", false);
 				this.pump_directo_counter = 0f;
 			}
 		}
-		bool flag3 = this.msbs_single_shot_counter > 0f;
-		if (flag3)
+		if (this.msbs_single_shot_counter > 0f)
 		{
 			this.msbs_single_shot_counter += Time.deltaTime;
-			bool flag4 = this.msbs_single_shot_counter > 0.7;
-			if (flag4)
+			if (this.msbs_single_shot_counter > 0.7)
 			{
 				this.msbs_single_shot_counter = 0f;
 			}
 		}
 		this.shot_counter -= Time.deltaTime;
 		this.sg_counter -= Time.deltaTime;
-		bool flag5 = this.msbs_int_shot_counter > 4 && (double)this.sg_counter < 0.4000000059604645;
-		if (flag5)
+		if (this.msbs_int_shot_counter > 4 && this.sg_counter < 0.4f)
 		{
 			this.msbs_int_shot_counter = 0;
 			this.m1.SetBool("msbs_back", true);
@@ -129,18 +123,15 @@ public class weapon_MSBS_xt_v2_automatic : MonoBehaviour
 		}
 		this.not_pumping = !this.m1.GetCurrentAnimatorStateInfo(0).IsName("pump_msbs");
 		this.not_holster = !this.m1.GetCurrentAnimatorStateInfo(0).IsName("holster_msbs");
-		bool flag6 = Input.GetButton("Mouse 0") || Input.GetAxis(this.fire_joy) > 0f;
-		if (flag6)
+		if (Input.GetButton("Mouse 0") || Input.GetAxis(this.fire_joy) > 0f)
 		{
 			weapon_MSBS_xt_v2_automatic.has_shot_sbs = 1;
-			bool flag7 = (double)this.shot_counter < 1.3000000715255740;
-			if (flag7)
+			if (this.shot_counter < 1.3f)
 			{
 				this.m1.SetBool("autofire", true);
 				weapon_MSBS_xt_v2_automatic.has_shot_sbs = 0;
 			}
-			bool flag8 = this.not_pumping && this.not_holster && (double)this.sg_counter < 0.3799999952316284 && !this.zasca && flag6;
-			if (flag8)
+			if (this.not_pumping && this.not_holster && this.sg_counter < 0.38f && !this.zasca)
 			{
 				this.sg_counter = 0.6f;
 				this.m1.SetBool("msbs_single", true);
@@ -148,46 +139,39 @@ public class weapon_MSBS_xt_v2_automatic : MonoBehaviour
 				stage_manager.SHOTS_wave_n++;
 				this.sg_shot_pump.Play();
 				this.muzzle.SetActive(true);
-				bool flag9 = this.sg_muzz_fogo_counter == 0f;
-				if (flag9)
+				if (this.sg_muzz_fogo_counter == 0f)
 				{
 					this.sg_muzz_fogo_counter = 0.1f;
 				}
 				this.shoot();
 				weapon_MSBS_xt_v2_automatic.has_shot_sbs = 0;
-				bool flag10 = this.msbs_single_shot_counter == 0f;
-				if (flag10)
+				if (this.msbs_single_shot_counter == 0f)
 				{
 					this.msbs_single_shot_counter = 0.1f;
 				}
 				this.msbs_int_shot_counter++;
-				bool flag11 = this.msbs_int_shot_counter > 4;
-				if (flag11)
+				if (this.msbs_int_shot_counter > 4)
 				{
 					this.msbs_int_shot_counter = 0;
 					this.m1.SetBool("msbs_back", true);
 					this.shot_counter = 0f;
 				}
 			}
-			bool flag12 = this.msbs_back_counter_single > 0.6f;
-			if (flag12)
+			if (this.msbs_back_counter_single > 0.6f)
 			{
 				this.m1.SetBool("msbs_back", false);
 				this.msbs_back_counter_single = 0f;
 			}
 			this.zasca = this.m1.GetBool("msbs_back");
-			bool flag13 = this.zasca;
-			if (flag13)
+			if (this.zasca)
 			{
 				this.msbs_back_counter += Time.deltaTime;
 			}
-			bool flag14 = this.zasca && this.msbs_int_shot_counter > 0;
-			if (flag14)
+			if (this.zasca && this.msbs_int_shot_counter > 0)
 			{
 				this.msbs_back_counter_single += Time.deltaTime;
 			}
-			bool flag15 = this.msbs_back_counter > 1.8f;
-			if (flag15)
+			if (this.msbs_back_counter > 1.8f)
 			{
 				this.m1.SetBool("msbs_back", false);
 				this.msbs_back_counter = 0f;
@@ -203,13 +187,11 @@ public class weapon_MSBS_xt_v2_automatic : MonoBehaviour
 			this.m1.SetBool("msbs_single", false);
 			this.m1.SetBool("autofire", false);
 			this.shot_counter = this.rafaga;
-			bool flag16 = this.zasca;
-			if (flag16)
+			if (this.zasca)
 			{
 				this.msbs_back_counter_single += Time.deltaTime;
 			}
-			bool flag17 = this.msbs_single_shot_counter == 0f && !this.m1.GetBool("msbs_pump_directo") && this.msbs_int_shot_counter > 0 && this.pump_directo_counter == 0f;
-			if (flag17)
+			if (this.msbs_single_shot_counter == 0f && !this.m1.GetBool("msbs_pump_directo") && this.msbs_int_shot_counter > 0 && this.pump_directo_counter == 0f)
 			{
 				this.m1.SetBool("msbs_pump_directo", true);
 				this.msbs_int_shot_counter = 0;
@@ -232,36 +214,30 @@ public class weapon_MSBS_xt_v2_automatic : MonoBehaviour
 
 	private void rechargeSG()
 	{
-		bool flag = this.sg_muzz_counter == 0f;
-		if (flag)
+		if (this.sg_muzz_counter == 0f)
 		{
 			this.muzzle_smoke.SetActive(false);
 			this.muzzle2.SetActive(false);
 		}
-		bool flag2 = this.sg_muzz_counter > 1f;
-		if (flag2)
+		if (this.sg_muzz_counter > 1f)
 		{
 			this.sg_muzz_counter = 0f;
 		}
-		bool flag3 = this.sg_muzz_counter > 0f;
-		if (flag3)
+		if (this.sg_muzz_counter > 0f)
 		{
 			this.sg_muzz_counter += Time.deltaTime;
 			this.muzzle_smoke.SetActive(true);
 			this.muzzle2.SetActive(true);
 		}
-		bool flag4 = this.sg_muzz_fogo_counter == 0f;
-		if (flag4)
+		if (this.sg_muzz_fogo_counter == 0f)
 		{
 			this.muzzle.SetActive(false);
 		}
-		bool flag5 = this.sg_muzz_fogo_counter > 0.3f;
-		if (flag5)
+		if (this.sg_muzz_fogo_counter > 0.3f)
 		{
 			this.sg_muzz_fogo_counter = 0f;
 		}
-		bool flag6 = this.sg_muzz_fogo_counter > 0f;
-		if (flag6)
+		if (this.sg_muzz_fogo_counter > 0f)
 		{
 			this.sg_muzz_fogo_counter += Time.deltaTime;
 			this.muzzle.SetActive(true);
@@ -271,18 +247,15 @@ public class weapon_MSBS_xt_v2_automatic : MonoBehaviour
 	private void rechargeMSBS()
 	{
 		this.muzzle.SetActive(true);
-		bool flag = this.sg_muzz_fogo_counter == 0f;
-		if (flag)
+		if (this.sg_muzz_fogo_counter == 0f)
 		{
 			this.muzzle.SetActive(false);
 		}
-		bool flag2 = this.sg_muzz_fogo_counter > 0.2f;
-		if (flag2)
+		if (this.sg_muzz_fogo_counter > 0.2f)
 		{
 			this.sg_muzz_fogo_counter = 0f;
 		}
-		bool flag3 = this.sg_muzz_fogo_counter > 0f;
-		if (flag3)
+		if (this.sg_muzz_fogo_counter > 0f)
 		{
 			this.sg_muzz_fogo_counter += Time.deltaTime;
 		}
@@ -290,27 +263,22 @@ public class weapon_MSBS_xt_v2_automatic : MonoBehaviour
 
 	private void been_hit()
 	{
-		bool flag = this.hitObject.name == "BODY";
-		if (flag)
+		if (this.hitObject.name == "BODY")
 		{
 			this.poton.SendMessage("hit");
 			stage_manager.HITS_wave_n++;
 		}
-		bool flag2 = this.hitObject.name == "COMP_BODY";
-		if (flag2)
+		if (this.hitObject.name == "COMP_BODY")
 		{
-			GameObject gameObject = this.poton.transform.GetChild(0).gameObject;
-			Animator component = gameObject.GetComponent<Animator>();
-			bool @bool = component.GetBool("jump");
-			if (@bool)
+			Animator jump_anim = this.poton.transform.GetChild(0).gameObject.GetComponent<Animator>();
+			if (jump_anim.GetBool("jump"))
 			{
-				component.SetBool("die_jump", true);
-				component.SetBool("jump", false);
+				jump_anim.SetBool("die_jump", true);
+				jump_anim.SetBool("jump", false);
 			}
 			else
 			{
-				bool flag3 = UnityEngine.Random.Range(0, 100) > 35;
-				if (flag3)
+				if (UnityEngine.Random.Range(0, 100) > 35)
 				{
 					this.poton.SendMessage("die");
 				}
@@ -321,8 +289,7 @@ public class weapon_MSBS_xt_v2_automatic : MonoBehaviour
 			}
 			stage_manager.HITS_wave_n++;
 		}
-		bool flag4 = this.hitObject.name == "HEAD";
-		if (flag4)
+		if (this.hitObject.name == "HEAD")
 		{
 			stage_manager.HITS_wave_n++;
 			stage_manager.HEADSHOTS_wave_n++;
@@ -333,14 +300,12 @@ public class weapon_MSBS_xt_v2_automatic : MonoBehaviour
 	private void shoot()
 	{
 		this.M1_impact_counter++;
-		bool flag = this.M1_impact_counter > 5;
-		if (flag)
+		if (this.M1_impact_counter > 5)
 		{
 			this.M1_impact_counter = 0;
 			stage_manager.SHOTS_wave_n++;
 		}
-		bool flag2 = Physics.Raycast(this.hit_crosshair.transform.position, this.hit_crosshair.transform.forward, out this.hit);
-		if (flag2)
+		if (Physics.Raycast(this.hit_crosshair.transform.position, this.hit_crosshair.transform.forward, out this.hit))
 		{
 			this.hitObject = this.hit.collider.gameObject;
 			this.pota = this.hitObject.transform.root;
@@ -351,49 +316,41 @@ public class weapon_MSBS_xt_v2_automatic : MonoBehaviour
 			this.instantiatedObj.SetActive(true);
 			UnityEngine.Object.Destroy(this.instantiatedObj, this.SG_impact_PS.main.duration);
 			this.poton = this.pota.gameObject;
-			Animator component = this.poton.GetComponent<Animator>();
-			bool flag3 = component != null && component.speed == 0f;
-			if (!flag3)
+			Animator animator_target = this.poton.GetComponent<Animator>();
+			if (animator_target == null || animator_target.speed != 0f)
 			{
-				bool flag4 = this.hitObject.name == "jeep";
-				if (flag4)
+				if (this.hitObject.name == "jeep")
 				{
 					this.GetComponent<AudioSource>().clip = this.rebote;
 					this.GetComponent<AudioSource>().volume = 1f;
 					this.GetComponent<AudioSource>().Play();
 				}
-				bool flag5 = component != null && this.hitObject.tag == "Target" && this.M1_impact_counter == 0;
-				if (flag5)
+				if (animator_target != null && this.hitObject.tag == "Target" && this.M1_impact_counter == 0)
 				{
 					this.instantiatedObj = UnityEngine.Object.Instantiate<GameObject>(this.blood_impact, this.hit.point, Quaternion.identity);
 					this.instantiatedObj.SetActive(true);
 					UnityEngine.Object.Destroy(this.instantiatedObj, this.blood_impact_PS.main.duration);
-					component.speed = 0f;
-					bool enabled = component.enabled;
-					if (enabled)
+					animator_target.speed = 0f;
+					if (animator_target.enabled)
 					{
-						bool flag6 = this.hitObject.name == "HEAD";
-						if (flag6)
+						if (this.hitObject.name == "HEAD")
 						{
 							this.instantiatedObj = UnityEngine.Object.Instantiate<GameObject>(this.headshot_text, this.hitObject.transform.position + new Vector3(0f, 2f, 0f), Quaternion.identity);
 							this.instantiatedObj.SetActive(true);
 							UnityEngine.Object.Destroy(this.instantiatedObj, 2f);
 						}
 					}
-					bool enabled2 = component.enabled;
-					if (enabled2)
+					if (animator_target.enabled)
 					{
-						bool flag7 = this.hitObject.name == "HEAD_TRIKE";
-						if (flag7)
+						if (this.hitObject.name == "HEAD_TRIKE")
 						{
-							component.speed = 1f;
+							animator_target.speed = 1f;
 							this.GetComponent<AudioSource>().clip = this.rebote;
 							this.GetComponent<AudioSource>().volume = 1f;
 							this.GetComponent<AudioSource>().Play();
 						}
 					}
-					bool enabled3 = component.enabled;
-					if (enabled3)
+					if (animator_target.enabled)
 					{
 						this.been_hit();
 					}

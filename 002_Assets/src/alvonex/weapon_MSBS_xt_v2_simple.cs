@@ -65,8 +65,7 @@ public class weapon_MSBS_xt_v2_simple : MonoBehaviour
 		this.SG_impact_PS = this.muzzle_impact.GetComponent<ParticleSystem>();
 		this.blood_impact_PS = this.blood_impact.GetComponent<ParticleSystem>();
 		this.fire_joy = load_gamepad.axis_fire;
-		bool flag = this.fire_joy == null;
-		if (flag)
+		if (this.fire_joy == null)
 		{
 			this.fire_joy = "J1_B2";
 		}
@@ -75,48 +74,40 @@ public class weapon_MSBS_xt_v2_simple : MonoBehaviour
 	private void Update()
 	{
 		this.rechargeMSBS();
-		bool flag = this.msbs_single_shot_counter > 0f;
-		if (flag)
+		if (this.msbs_single_shot_counter > 0f)
 		{
 			this.msbs_single_shot_counter += Time.deltaTime;
-			bool flag2 = this.msbs_single_shot_counter > 0.7;
-			if (flag2)
+			if (this.msbs_single_shot_counter > 0.7)
 			{
 				this.msbs_single_shot_counter = 0f;
 			}
 		}
 		this.Trigger_press = this.m1.GetBool("autofire");
 		this.sg_counter -= Time.deltaTime;
-		bool flag3 = Input.GetButton("Mouse 0") || Input.GetAxis(this.fire_joy) > 0f;
-		if (flag3)
+		if (Input.GetButton("Mouse 0") || Input.GetAxis(this.fire_joy) > 0f)
 		{
-			bool flag4 = (double)this.sg_counter < 1.3000000715255740;
-			if (flag4)
+			if (this.sg_counter < 1.3f)
 			{
 				this.m1.SetBool("autofire", true);
 			}
-			bool flag5 = !this.m1.GetBool("msbs_single") && (double)this.sg_counter < 0.1000000014901161 && !this.Trigger_press && flag3;
-			if (flag5)
+			if (!this.m1.GetBool("msbs_single") && this.sg_counter < 0.1f && !this.Trigger_press)
 			{
 				this.sg_counter = 1.1f;
 				this.m1.SetBool("msbs_single", true);
 				stage_manager.SHOTS_wave_n++;
 				this.sg_shot_pump.Play();
 				this.muzzle.SetActive(true);
-				bool flag6 = this.sg_muzz_fogo_counter == 0f;
-				if (flag6)
+				if (this.sg_muzz_fogo_counter == 0f)
 				{
 					this.sg_muzz_fogo_counter = 0.1f;
 				}
 				this.shoot();
-				bool flag7 = this.msbs_single_shot_counter == 0f;
-				if (flag7)
+				if (this.msbs_single_shot_counter == 0f)
 				{
 					this.msbs_single_shot_counter = 0.1f;
 				}
 				this.msbs_int_shot_counter++;
-				bool flag8 = this.msbs_int_shot_counter > 4;
-				if (flag8)
+				if (this.msbs_int_shot_counter > 4)
 				{
 					this.msbs_int_shot_counter = 0;
 				}
@@ -132,18 +123,15 @@ public class weapon_MSBS_xt_v2_simple : MonoBehaviour
 	private void rechargeMSBS()
 	{
 		this.muzzle.SetActive(true);
-		bool flag = this.sg_muzz_fogo_counter == 0f;
-		if (flag)
+		if (this.sg_muzz_fogo_counter == 0f)
 		{
 			this.muzzle.SetActive(false);
 		}
-		bool flag2 = this.sg_muzz_fogo_counter > 0.3f;
-		if (flag2)
+		if (this.sg_muzz_fogo_counter > 0.3f)
 		{
 			this.sg_muzz_fogo_counter = 0f;
 		}
-		bool flag3 = this.sg_muzz_fogo_counter > 0f;
-		if (flag3)
+		if (this.sg_muzz_fogo_counter > 0f)
 		{
 			this.sg_muzz_fogo_counter += Time.deltaTime;
 		}
@@ -151,27 +139,22 @@ public class weapon_MSBS_xt_v2_simple : MonoBehaviour
 
 	private void been_hit()
 	{
-		bool flag = this.hitObject.name == "BODY";
-		if (flag)
+		if (this.hitObject.name == "BODY")
 		{
 			this.poton.SendMessage("hit");
 			stage_manager.HITS_wave_n++;
 		}
-		bool flag2 = this.hitObject.name == "COMP_BODY";
-		if (flag2)
+		if (this.hitObject.name == "COMP_BODY")
 		{
-			GameObject gameObject = this.poton.transform.GetChild(0).gameObject;
-			Animator component = gameObject.GetComponent<Animator>();
-			bool @bool = component.GetBool("jump");
-			if (@bool)
+			Animator jump_anim = this.poton.transform.GetChild(0).gameObject.GetComponent<Animator>();
+			if (jump_anim.GetBool("jump"))
 			{
-				component.SetBool("die_jump", true);
-				component.SetBool("jump", false);
+				jump_anim.SetBool("die_jump", true);
+				jump_anim.SetBool("jump", false);
 			}
 			else
 			{
-				bool flag3 = UnityEngine.Random.Range(0, 100) > 35;
-				if (flag3)
+				if (UnityEngine.Random.Range(0, 100) > 35)
 				{
 					this.poton.SendMessage("die");
 				}
@@ -182,8 +165,7 @@ public class weapon_MSBS_xt_v2_simple : MonoBehaviour
 			}
 			stage_manager.HITS_wave_n++;
 		}
-		bool flag4 = this.hitObject.name == "HEAD";
-		if (flag4)
+		if (this.hitObject.name == "HEAD")
 		{
 			stage_manager.HITS_wave_n++;
 			stage_manager.HEADSHOTS_wave_n++;
@@ -193,8 +175,7 @@ public class weapon_MSBS_xt_v2_simple : MonoBehaviour
 
 	private void shoot()
 	{
-		bool flag = Physics.Raycast(this.hit_crosshair.transform.position, this.hit_crosshair.transform.forward, out this.hit);
-		if (flag)
+		if (Physics.Raycast(this.hit_crosshair.transform.position, this.hit_crosshair.transform.forward, out this.hit))
 		{
 			this.hitObject = this.hit.collider.gameObject;
 			this.pota = this.hitObject.transform.root;
@@ -204,49 +185,41 @@ public class weapon_MSBS_xt_v2_simple : MonoBehaviour
 			this.instantiatedObj.SetActive(true);
 			UnityEngine.Object.Destroy(this.instantiatedObj, this.SG_impact_PS.main.duration);
 			this.poton = this.pota.gameObject;
-			Animator component = this.poton.GetComponent<Animator>();
-			bool flag2 = component != null && component.speed == 0f;
-			if (!flag2)
+			Animator animator_target = this.poton.GetComponent<Animator>();
+			if (animator_target == null || animator_target.speed != 0f)
 			{
-				bool flag3 = this.hitObject.name == "jeep";
-				if (flag3)
+				if (this.hitObject.name == "jeep")
 				{
 					this.GetComponent<AudioSource>().clip = this.rebote;
 					this.GetComponent<AudioSource>().volume = 1f;
 					this.GetComponent<AudioSource>().Play();
 				}
-				bool flag4 = component != null && this.hitObject.tag == "Target" && this.M1_impact_counter == 0;
-				if (flag4)
+				if (animator_target != null && this.hitObject.tag == "Target" && this.M1_impact_counter == 0)
 				{
 					this.instantiatedObj = UnityEngine.Object.Instantiate<GameObject>(this.blood_impact, this.hit.point, Quaternion.identity);
 					this.instantiatedObj.SetActive(true);
 					UnityEngine.Object.Destroy(this.instantiatedObj, this.blood_impact_PS.main.duration);
-					component.speed = 0f;
-					bool enabled = component.enabled;
-					if (enabled)
+					animator_target.speed = 0f;
+					if (animator_target.enabled)
 					{
-						bool flag5 = this.hitObject.name == "HEAD";
-						if (flag5)
+						if (this.hitObject.name == "HEAD")
 						{
 							this.instantiatedObj = UnityEngine.Object.Instantiate<GameObject>(this.headshot_text, this.hitObject.transform.position + new Vector3(0f, 2f, 0f), Quaternion.identity);
 							this.instantiatedObj.SetActive(true);
 							UnityEngine.Object.Destroy(this.instantiatedObj, 2f);
 						}
 					}
-					bool enabled2 = component.enabled;
-					if (enabled2)
+					if (animator_target.enabled)
 					{
-						bool flag6 = this.hitObject.name == "HEAD_TRIKE";
-						if (flag6)
+						if (this.hitObject.name == "HEAD_TRIKE")
 						{
-							component.speed = 1f;
+							animator_target.speed = 1f;
 							this.GetComponent<AudioSource>().clip = this.rebote;
 							this.GetComponent<AudioSource>().volume = 1f;
 							this.GetComponent<AudioSource>().Play();
 						}
 					}
-					bool enabled3 = component.enabled;
-					if (enabled3)
+					if (animator_target.enabled)
 					{
 						this.been_hit();
 					}
