@@ -529,7 +529,7 @@ public class SCORE : MonoBehaviour {
 			HITS_total = 0;
 		} 
 		else{
-			AIM_total = Mathf.RoundToInt((float)HITS_total/(float)SHOTS_total*100);
+			AIM_total = Mathf.RoundToInt((float)HITS_total/SHOTS_total*100);
 		}
 
 		if (AIM_total > 100) {
@@ -755,8 +755,8 @@ public class SCORE : MonoBehaviour {
 			
 			tick_scale = true;
 			if (flicky==true) {
-				hits_score_buck += Mathf.FloorToInt(((float)step_int*((float)HITS_value/2.5f)));
-				total_score += Mathf.FloorToInt(((float)step_int*((float)HITS_value/2.5f)));
+				hits_score_buck += Mathf.FloorToInt(step_int*(HITS_value/2.5f));
+				total_score += Mathf.FloorToInt(step_int*(HITS_value/2.5f));
 				HITS_start -= step_int*4;
 				hits_buck -= step_int* 4;
 			} else {
@@ -799,8 +799,8 @@ public class SCORE : MonoBehaviour {
 			
 			tick_scale = true;
 			if (flicky==true) {
-				aim_score_buck += Mathf.FloorToInt(((float)step_int*((float)AIM_value/2.5f)));
-				total_score += Mathf.FloorToInt(((float)step_int*((float)AIM_value/2.5f)));
+				aim_score_buck += Mathf.FloorToInt(step_int*(AIM_value/2.5f));
+				total_score += Mathf.FloorToInt(step_int*(AIM_value/2.5f));
 					if (total_score > FINAL_score) {
 						total_score = FINAL_score;
 					}

@@ -367,7 +367,7 @@ public static bool shot = false;
                 enemy_explo = GameObject.FindGameObjectsWithTag("Respawn");
                 rex_explo = GameObject.FindGameObjectsWithTag("Enemy");
                 int explo = PlayerPrefs.GetInt("UPG_13_EXPLO");
-                float distan = (float)explo * 3f + 6f;
+                float distan = explo * 3f + 6f;
                 foreach (GameObject en_ex in enemy_explo)
                 {
 
@@ -393,7 +393,7 @@ public static bool shot = false;
                     {
                         explo = 6;
                     }
-                    distan = (float)explo * 3f + 2f;
+                    distan = explo * 3f + 2f;
                     float distancia_bar_ex = Vector3.Distance(hitObject.transform.position, rex_ex.transform.position);
                     float distancia_heigh_ex = Mathf.Abs(hitObject.transform.position.y - rex_ex.transform.position.y);
                     if (distancia_bar_ex < distan && distancia_heigh_ex < 3)

@@ -88,7 +88,7 @@ using UnityEngine;
 			this.reduce_energy = true;
 
 
-			this.energy_target_reduction = this.health_scalex - ((float)dilo_damage) * 0.18f;
+			this.energy_target_reduction = this.health_scalex - dilo_damage * 0.18f;
 
 
 

@@ -87,7 +87,7 @@ using UnityEngine;
 			
 			
 			this.reduce_energy = true;
-			this.energy_target_reduction = this.health_scalex - ((float)ptero_damage) * 0.251f;
+			this.energy_target_reduction = this.health_scalex - ptero_damage * 0.251f;
 
 
 

@@ -17,7 +17,7 @@ public class Intro_REX_muerte_dinos : MonoBehaviour {
     void Muere_compsog1()
     {
         GetComponent<AudioSource>().clip = intro_rex_kaput_dinos[0];
-        GetComponent<AudioSource>().volume = (float)0.15;
+        GetComponent<AudioSource>().volume = 0.15f;
         GetComponent<AudioSource>().Play();
     }
 
@@ -27,7 +27,7 @@ public class Intro_REX_muerte_dinos : MonoBehaviour {
     void Muere_raptor1()
     {
         GetComponent<AudioSource>().clip = intro_rex_kaput_dinos[1];
-        GetComponent<AudioSource>().volume = (float)0.2;
+        GetComponent<AudioSource>().volume = 0.2f;
         GetComponent<AudioSource>().Play();
     }
     // Mision 3 - compsognathus
@@ -36,7 +36,7 @@ public class Intro_REX_muerte_dinos : MonoBehaviour {
     void Muere_compsog2()
     {
         GetComponent<AudioSource>().clip = intro_rex_kaput_dinos[2];
-        GetComponent<AudioSource>().volume = (float)0.3;
+        GetComponent<AudioSource>().volume = 0.3f;
         GetComponent<AudioSource>().Play();
     }
     // Mision 4 - compsognathus
@@ -45,7 +45,7 @@ public class Intro_REX_muerte_dinos : MonoBehaviour {
     void Muere_compsog3()
     {
         GetComponent<AudioSource>().clip = intro_rex_kaput_dinos[3];
-        GetComponent<AudioSource>().volume = (float)0.4;
+        GetComponent<AudioSource>().volume = 0.4f;
         GetComponent<AudioSource>().Play();
     }
 }

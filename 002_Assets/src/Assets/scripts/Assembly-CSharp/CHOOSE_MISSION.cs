@@ -497,10 +497,10 @@ public class CHOOSE_MISSION : MonoBehaviour
 		upg_but.interactable = false;
 		next_mission.interactable = false;
 		previous_mission.interactable = false;
-		int @int = PlayerPrefs.GetInt("player_money");
-		PlayerPrefs.SetInt("player_money", @int - money_needed[Mission_selection]);
-		int int2 = PlayerPrefs.GetInt("player_gold");
-		PlayerPrefs.SetInt("player_gold", int2 - gold_needed[Mission_selection]);
+		int player_money = PlayerPrefs.GetInt("player_money");
+		PlayerPrefs.SetInt("player_money", player_money - money_needed[Mission_selection]);
+		int player_gold = PlayerPrefs.GetInt("player_gold");
+		PlayerPrefs.SetInt("player_gold", player_gold - gold_needed[Mission_selection]);
 		if (money_needed[Mission_selection] > 0)
 		{
 			main_menu.SendMessage("money_less");
@@ -655,14 +655,14 @@ public class CHOOSE_MISSION : MonoBehaviour
 		level_need.text = level_needed[Mission_selection].ToString();
 		money_need.text = money_needed[Mission_selection].ToString();
 		gold_need.text = gold_needed[Mission_selection].ToString();
-		int @int = PlayerPrefs.GetInt("level_game");
-		int int2 = PlayerPrefs.GetInt("player_money");
-		int int3 = PlayerPrefs.GetInt("player_gold");
+		int level_game = PlayerPrefs.GetInt("level_game");
+		int player_money = PlayerPrefs.GetInt("player_money");
+		int player_gold = PlayerPrefs.GetInt("player_gold");
 		Debug.Log("level, money, gold");
-		Debug.Log(@int);
-		Debug.Log(int2);
-		Debug.Log(int3);
-		if (level_needed[Mission_selection] > @int || money_needed[Mission_selection] > int2 || gold_needed[Mission_selection] > int3)
+		Debug.Log(level_game);
+		Debug.Log(player_money);
+		Debug.Log(player_gold);
+		if (level_needed[Mission_selection] > level_game || money_needed[Mission_selection] > player_money || gold_needed[Mission_selection] > player_gold)
 		{
 			requirements_ok_play_ready = false;
 			but_PLAY.interactable = false;
@@ -670,15 +670,15 @@ public class CHOOSE_MISSION : MonoBehaviour
 		money_need.color = Color.white;
 		level_text.color = Color.white;
 		gold_need.color = Color.white;
-		if (level_needed[Mission_selection] > @int)
+		if (level_needed[Mission_selection] > level_game)
 		{
 			level_text.color = orange_color;
 		}
-		if (money_needed[Mission_selection] > int2)
+		if (money_needed[Mission_selection] > player_money)
 		{
 			money_need.color = orange_color;
 		}
-		if (gold_needed[Mission_selection] > int3)
+		if (gold_needed[Mission_selection] > player_gold)
 		{
 			gold_need.color = orange_color;
 		}
@@ -731,26 +731,26 @@ public class CHOOSE_MISSION : MonoBehaviour
 				firepower_blink = true;
 				status_low.gameObject.SetActive(true);
 				firepower_icon.color = icon_low_red;
-				for (int l = 0; l < 3; l++)
+				for (int j = 0; j < 3; j++)
 				{
-					trilev_off_firepower[l].color = trilev_off_red;
+					trilev_off_firepower[j].color = trilev_off_red;
 				}
-				for (int m = 0; m < firepower_compare; m++)
+				for (int j = 0; j < firepower_compare; j++)
 				{
-					trilev_firepower[m].gameObject.SetActive(true);
-					trilev_firepower[m].color = trilev_on_red;
+					trilev_firepower[j].gameObject.SetActive(true);
+					trilev_firepower[j].color = trilev_on_red;
 				}
 			}
 			else
 			{
-				for (int n = 0; n < 3; n++)
+				for (int j = 0; j < 3; j++)
 				{
-					trilev_off_firepower[n].color = trilev_off_blue;
+					trilev_off_firepower[j].color = trilev_off_blue;
 				}
-				for (int num = 0; num < firepower_compare; num++)
+				for (int j = 0; j < firepower_compare; j++)
 				{
-					trilev_firepower[num].gameObject.SetActive(true);
-					trilev_firepower[num].color = Color.white;
+					trilev_firepower[j].gameObject.SetActive(true);
+					trilev_firepower[j].color = Color.white;
 				}
 			}
 			if (ammo_compare < ammo_needed_recommended[Mission_selection])
@@ -759,26 +759,26 @@ public class CHOOSE_MISSION : MonoBehaviour
 				ammo_blink = true;
 				status_low.gameObject.SetActive(true);
 				ammo_icon.color = icon_low_red;
-				for (int num2 = 0; num2 < 3; num2++)
+				for (int j = 0; j < 3; j++)
 				{
-					trilev_off_ammo[num2].color = trilev_off_red;
+					trilev_off_ammo[j].color = trilev_off_red;
 				}
-				for (int num3 = 0; num3 < ammo_compare; num3++)
+				for (int j = 0; j < ammo_compare; j++)
 				{
-					trilev_ammo[num3].gameObject.SetActive(true);
-					trilev_ammo[num3].color = trilev_on_red;
+					trilev_ammo[j].gameObject.SetActive(true);
+					trilev_ammo[j].color = trilev_on_red;
 				}
 			}
 			else
 			{
-				for (int num4 = 0; num4 < 3; num4++)
+				for (int j = 0; j < 3; j++)
 				{
-					trilev_off_ammo[num4].color = trilev_off_blue;
+					trilev_off_ammo[j].color = trilev_off_blue;
 				}
-				for (int num5 = 0; num5 < ammo_compare; num5++)
+				for (int j = 0; j < ammo_compare; j++)
 				{
-					trilev_ammo[num5].gameObject.SetActive(true);
-					trilev_ammo[num5].color = Color.white;
+					trilev_ammo[j].gameObject.SetActive(true);
+					trilev_ammo[j].color = Color.white;
 				}
 			}
 			if (reload_compare < reload_recommended[Mission_selection])
@@ -787,26 +787,26 @@ public class CHOOSE_MISSION : MonoBehaviour
 				reload_blink = true;
 				status_low.gameObject.SetActive(true);
 				reload_icon.color = icon_low_red;
-				for (int num6 = 0; num6 < 3; num6++)
+				for (int j = 0; j < 3; j++)
 				{
-					trilev_off_reload[num6].color = trilev_off_red;
+					trilev_off_reload[j].color = trilev_off_red;
 				}
-				for (int num7 = 0; num7 < reload_compare; num7++)
+				for (int j = 0; j < reload_compare; j++)
 				{
-					trilev_reload[num7].gameObject.SetActive(true);
-					trilev_reload[num7].color = trilev_on_red;
+					trilev_reload[j].gameObject.SetActive(true);
+					trilev_reload[j].color = trilev_on_red;
 				}
 			}
 			else
 			{
-				for (int num8 = 0; num8 < 3; num8++)
+				for (int j = 0; j < 3; j++)
 				{
-					trilev_off_reload[num8].color = trilev_off_blue;
+					trilev_off_reload[j].color = trilev_off_blue;
 				}
-				for (int num9 = 0; num9 < reload_compare; num9++)
+				for (int j = 0; j < reload_compare; j++)
 				{
-					trilev_reload[num9].gameObject.SetActive(true);
-					trilev_reload[num9].color = Color.white;
+					trilev_reload[j].gameObject.SetActive(true);
+					trilev_reload[j].color = Color.white;
 				}
 			}
 		}
