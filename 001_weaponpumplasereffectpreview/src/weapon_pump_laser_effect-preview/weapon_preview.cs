@@ -57,9 +57,8 @@ public partial class weapon_preview : MonoBehaviour {
 	}
 	//===========================================
 	public virtual IEnumerator drawholster () {
-		bool q = true;
 		this.GetComponent<Camera>().fieldOfView = 50;
-		if (drawed == q) {
+		if (drawed) {
 			target.GetComponent<Animation>().Play("holster");
 			drawed = false;
 		} else {
